@@ -1,0 +1,24 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Replaces the system cursor with a texture drawn at the mouse position.
+/// </summary>
+[Serializable]
+public class Cursor : MonoBehaviour
+{
+    public void Awake()
+    {
+        Screen.showCursor = false;
+    }
+
+    public void OnGUI()
+    {
+        Vector2 V = Event.current.mousePosition;
+        // Depth 0 keeps the cursor above GUI drawn at higher depth values.
+        GUI.depth = 0;
+        GUI.Label(new Rect(V.x, V.y, this.mouseTexture.width, this.mouseTexture.height), this.mouseTexture);
+    }
+
+    public Texture2D mouseTexture;
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Empty placeholder component.
+/// </summary>
+[Serializable]
+public class Menu : MonoBehaviour
+{
+    public void Start()
+    {
+    }
+
+    public void Update()
+    {
+    }
+
+    public void OnGUI()
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class PlayerHealth : MonoBehaviour {
+	
+	public int Health = 100;
+	public GameObject Replacement;
+	
+	public virtual void  Start (){
+		if (((Component)this).transform.name == "Zombi") {
+			Health = 65;
+		}
+	}
+	
+	public virtual void  Update (){
+		if (Health < 1) {
+			// Killing the object named "Radio" sets the victory flag on the main camera's
+			// AllPages.
+			if (((Component)this).transform.name == "Radio") {
+				GameObject AllPages2 = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera");
+				AllPages Script = ((AllPages)(((Component)AllPages2.GetComponent("AllPages"))));
+				Script.Victory = 1;
+			}
+			// An optional corpse or wreck is spawned in place before destruction.
+			if (((UnityEngine.Object)(Replacement))) {
+				GameObject Replacement1 = null;
+				Replacement1 = (GameObject)(UnityEngine.Object.Instantiate(Replacement, ((Component)this).transform.position, ((Component)this).transform.rotation));
+			}
+			UnityEngine.Object.Destroy(((Component)this).gameObject);
+		}
+	}
+	
+	public virtual void  Main (){
+	}
+}

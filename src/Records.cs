@@ -1,0 +1,53 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// High-score table with six saved entries shown as text labels.
+/// </summary>
+[Serializable]
+public class Records : MonoBehaviour
+{
+    public Records()
+    {
+        this.Mesta = new UnityScript.Lang.Array();
+    }
+
+    public void Start()
+    {
+        // Fills 50, 100 … 300, but these are immediately overwritten by saved values, which are 0
+        // when absent.
+        for (int J = 0; J < 6; J++)
+        {
+            this.N += 50;
+            this.Mesta[J] = this.N;
+        }
+        this.Mesta[0] = PlayerPrefs.GetInt("Mesto1N");
+        this.Mesta[1] = PlayerPrefs.GetInt("Mesto2N");
+        this.Mesta[2] = PlayerPrefs.GetInt("Mesto3N");
+        this.Mesta[3] = PlayerPrefs.GetInt("Mesto4N");
+        this.Mesta[4] = PlayerPrefs.GetInt("Mesto5N");
+        this.Mesta[5] = PlayerPrefs.GetInt("Mesto6N");
+    }
+
+    public void Update()
+    {
+        // Saved every frame so changes made elsewhere persist.
+        PlayerPrefs.SetInt("Mesto1N", (int)this.Mesta[0]);
+        PlayerPrefs.SetInt("Mesto2N", (int)this.Mesta[1]);
+        PlayerPrefs.SetInt("Mesto3N", (int)this.Mesta[2]);
+        PlayerPrefs.SetInt("Mesto4N", (int)this.Mesta[3]);
+        PlayerPrefs.SetInt("Mesto5N", (int)this.Mesta[4]);
+        PlayerPrefs.SetInt("Mesto6N", (int)this.Mesta[5]);
+        for (int J = 0; J < 6; J++)
+        {
+            GameObject V = this.Text[J];
+            TextMesh Label = (TextMesh)V.GetComponent(typeof(TextMesh));
+            // Labels count from 0, e.g. "0. 300".
+            Label.text = "" + J + ". " + this.Mesta[J];
+        }
+    }
+
+    public UnityScript.Lang.Array Mesta;
+    public int N;
+    public GameObject[]  Text;
+}

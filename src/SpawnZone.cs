@@ -1,0 +1,64 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class SpawnZone : MonoBehaviour {
+	
+	/// <summary>
+	/// State: 0 idle, 1 spawn requested, 3 spawned and tracked.
+	/// </summary>
+	public int Create;
+	public Transform Enemy;
+	public Transform Clone;
+	public string Child1 = String.Empty;
+	public string Child2 = String.Empty;
+	public int rotate;
+	
+	public virtual void  Start (){
+		rotate = UnityEngine.Random.Range(0, 360);
+		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.rotation.x, (float)rotate, (float)0));
+	}
+	
+	public virtual void  Update (){
+		// Follows the clone so the trigger moves with the enemy; the zone dies with it.
+		if (Create == 3) {
+			PlayerHealth AllPages1 = ((PlayerHealth)(((Component)((Component)Clone).GetComponent("PlayerHealth")))  );
+			((Component)this).transform.position = Clone.position;
+			if (AllPages1.Health < 1) {
+				UnityEngine.Object.Destroy(((Component)this).gameObject);
+			}
+		}
+		if (Create == 1) {
+			// Runs on the frame after the trigger so a spawn request is handled once.
+			Clone = (Transform)(UnityEngine.Object.Instantiate(Enemy, ((Component)this).transform.position, ((Component)this).transform.rotation));
+			Create = 3;
+		}
+	}
+	
+	public virtual void  OnTriggerEnter ( Collider  other  ){
+		if (((Component)((Component)other).transform).tag == "Player" && Create == 0) {
+			Create = 1;
+		}
+		if (((Component)((Component)other).transform).tag == "Player" && Create == 3) {
+			((Component)Clone).active = true;
+			((Component)Clone.Find(Child1)).active = true;
+			((Component)Clone.Find(Child2)).active = true;
+		}
+	}
+	
+	public virtual void  OnTriggerExit ( Collider  other  ){
+		// Cancels a spawn requested but not yet carried out.
+		if (((Component)((Component)other).transform).tag == "Player" && Create == 1) {
+			Create = 0;
+		}
+		// Child1 and Child2 must name children of the enemy, or Find returns null and this throws.
+		if (((Component)((Component)other).transform).tag == "Player" && Create == 3) {
+			((Component)Clone).active = false;
+			((Component)Clone.Find(Child1)).active = false;
+			((Component)Clone.Find(Child2)).active = false;
+		}
+	}
+	
+	public virtual void  Main (){
+	}
+}

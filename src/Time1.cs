@@ -1,0 +1,369 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Runs the match clock, shows the briefing for the first ten seconds, and on the first frame with
+/// a nonzero AllPages.Victory builds the result screen once from digit prefabs.
+/// </summary>
+[System.Serializable]
+public class Time1 : MonoBehaviour
+{
+	public int TMinute;
+
+	public int TSecond;
+
+	public int TMinute10;
+
+	public int TSecond10;
+
+	public int THour;
+
+	public double Lasttime;
+
+	public Transform SecondPos1;
+
+	public Transform SecondPos2;
+
+	public Transform MinutePos1;
+
+	public Transform MinutePos2;
+
+	public Transform HousrPos1;
+
+	public Transform StatPos1;
+
+	public Transform StatPos2;
+
+	public Transform StatPos3;
+
+	public Transform PointPos1;
+
+	public Transform PointPos2;
+
+	public Transform PointPos3;
+
+	public Transform Mission;
+
+	public object Chislo1;
+
+	public object Chislo2;
+
+	public object Chislo3;
+
+	public object Chislo4;
+
+	public object Chislo5;
+
+	public GameObject Chislo6;
+
+	public object Chislo7;
+
+	public object Chislo8;
+
+	public object Chislo9;
+
+	public object Chislo10;
+
+	public object Chislo11;
+
+	public object Chislo12;
+
+	public Transform RangPos;
+
+	public int Com;
+
+	public int Points;
+
+	public int Points1;
+
+	public int Points10;
+
+	public int Points100;
+
+	public double Lasttime1;
+
+	public void Start()
+	{
+		// The result screen root stays hidden until a win or loss is recorded.
+		Chislo6.active = false;
+		((Component)Mission).active = false;
+		// Match start time, used for the briefing window and as the base for the time score.
+		Lasttime1 = Time.time;
+	}
+
+	public void Update()
+	{
+		// The briefing shows only between 1 and 10 seconds after Start.
+		if (!(Time.time <= Lasttime1 + 1f) && !(Time.time >= Lasttime1 + 10f))
+		{
+			((Component)Mission).active = true;
+		}
+		if (!(Time.time <= Lasttime1 + 10f))
+		{
+			((Component)Mission).active = false;
+		}
+		// Ticks about once per second, but Lasttime is reset to the frame time, so each tick can
+		// run slightly long and the clock drifts slow.
+		if (!(Time.time <= Lasttime + 1f))
+		{
+			TSecond++;
+			// Carries digit by digit: seconds 0-9, tens of seconds 0-5, minutes 0-9, tens of
+			// minutes 0-5, then hours. Hours never wrap, so past 9 hours the "Plane" + THour
+			// prefab path names a digit with no asset.
+			if (TSecond == 10)
+			{
+				TSecond = 0;
+				TSecond10++;
+				if (TSecond10 == 6)
+				{
+					TSecond10 = 0;
+					TMinute++;
+					if (TMinute == 10)
+					{
+						TMinute10++;
+						TMinute = 0;
+						if (TMinute10 == 6)
+						{
+							THour++;
+							TMinute10 = 0;
+						}
+					}
+				}
+			}
+			Lasttime = Time.time;
+		}
+		AllPages allPages = (AllPages)((Component)((Component)this).transform).GetComponent("AllPages");
+		// Com latches to 1 so the result screen is instantiated only once, even though Victory
+		// stays set on later frames.
+		if (allPages.Victory != 0 && Com == 0)
+		{
+			Com = 1;
+			// Each digit loads the prefab "VictoryScreen/Chisla/Plane" followed by the digit, so
+			// only 0-9 map to assets.
+			Chislo1 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", TSecond));
+			Chislo2 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", TSecond10));
+			Chislo3 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", TMinute));
+			Chislo4 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", TMinute10));
+			Chislo5 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", THour));
+			Chislo6.active = true;
+			object secondsPrefab = Chislo1;
+			// Loaded values are typed as object here; Coerce converts anything that is not already
+			// a UnityEngine.Object before Instantiate.
+			if (!(secondsPrefab is UnityEngine.Object))
+			{
+				secondsPrefab = RuntimeServices.Coerce(secondsPrefab, typeof(UnityEngine.Object));
+			}
+			object secondsDigit = Object.Instantiate((UnityEngine.Object)secondsPrefab, SecondPos1.position, SecondPos1.rotation);
+			object seconds10Prefab = Chislo2;
+			if (!(seconds10Prefab is UnityEngine.Object))
+			{
+				seconds10Prefab = RuntimeServices.Coerce(seconds10Prefab, typeof(UnityEngine.Object));
+			}
+			object seconds10Digit = Object.Instantiate((UnityEngine.Object)seconds10Prefab, SecondPos2.position, SecondPos2.rotation);
+			object minutesPrefab = Chislo3;
+			if (!(minutesPrefab is UnityEngine.Object))
+			{
+				minutesPrefab = RuntimeServices.Coerce(minutesPrefab, typeof(UnityEngine.Object));
+			}
+			object minutesDigit = Object.Instantiate((UnityEngine.Object)minutesPrefab, MinutePos1.position, MinutePos1.rotation);
+			object minutes10Prefab = Chislo4;
+			if (!(minutes10Prefab is UnityEngine.Object))
+			{
+				minutes10Prefab = RuntimeServices.Coerce(minutes10Prefab, typeof(UnityEngine.Object));
+			}
+			object minutes10Digit = Object.Instantiate((UnityEngine.Object)minutes10Prefab, MinutePos2.position, MinutePos2.rotation);
+			object hoursPrefab = Chislo5;
+			if (!(hoursPrefab is UnityEngine.Object))
+			{
+				hoursPrefab = RuntimeServices.Coerce(hoursPrefab, typeof(UnityEngine.Object));
+			}
+			object hoursDigit = Object.Instantiate((UnityEngine.Object)hoursPrefab, HousrPos1.position, HousrPos1.rotation);
+			GameObject player = GameObject.FindGameObjectWithTag("Player");
+			GameObject[] zombies = GameObject.FindGameObjectsWithTag("Zombi");
+			FriendAttack friendAttack = (FriendAttack)((Component)player.transform).GetComponent("FriendAttack");
+			int kills = zombies.Length;
+			int killOnes = 0;
+			int killTens = 0;
+			int killHundreds = 0;
+			// Kills are the N1 value minus the zombies still tagged alive.
+			kills = friendAttack.N1 - kills;
+			// Splits kills into digits by repeated subtraction. Example: 47 gives hundreds 0 and
+			// leaves -53, tens 4 leaves -93, ones 7.
+			killHundreds = -1;
+			while (kills > 0)
+			{
+				kills -= 100;
+				killHundreds++;
+			}
+			killTens = -1;
+			while (kills > -100)
+			{
+				kills -= 10;
+				killTens++;
+			}
+			killOnes = -1;
+			while (kills > -111)
+			{
+				kills--;
+				killOnes++;
+			}
+			if (killHundreds == -1)
+			{
+				killHundreds = 0;
+			}
+			if (killTens == -1)
+			{
+				killTens = 0;
+			}
+			if (killOnes == -1)
+			{
+				killOnes = 0;
+			}
+			// A multiple of 100 ends the hundreds loop at exactly 0 and yields ones 10, tens 9;
+			// these two clamps turn that into 0 0. Example: 100 shows 1 0 0.
+			if (killOnes == 10)
+			{
+				killOnes = 9;
+			}
+			if (killOnes == 9 && killTens == 9)
+			{
+				killOnes = 0;
+				killTens = 0;
+			}
+			Chislo7 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killOnes));
+			Chislo8 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killTens));
+			Chislo9 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killHundreds));
+			object killOnesPrefab = Chislo7;
+			if (!(killOnesPrefab is UnityEngine.Object))
+			{
+				killOnesPrefab = RuntimeServices.Coerce(killOnesPrefab, typeof(UnityEngine.Object));
+			}
+			object killOnesDigit = Object.Instantiate((UnityEngine.Object)killOnesPrefab, StatPos1.position, StatPos1.rotation);
+			object killTensPrefab = Chislo8;
+			if (!(killTensPrefab is UnityEngine.Object))
+			{
+				killTensPrefab = RuntimeServices.Coerce(killTensPrefab, typeof(UnityEngine.Object));
+			}
+			object killTensDigit = Object.Instantiate((UnityEngine.Object)killTensPrefab, StatPos2.position, StatPos2.rotation);
+			object killHundredsPrefab = Chislo9;
+			if (!(killHundredsPrefab is UnityEngine.Object))
+			{
+				killHundredsPrefab = RuntimeServices.Coerce(killHundredsPrefab, typeof(UnityEngine.Object));
+			}
+			object killHundredsDigit = Object.Instantiate((UnityEngine.Object)killHundredsPrefab, StatPos3.position, StatPos3.rotation);
+			object rankPrefab = null;
+			if (allPages.Victory == 1)
+			{
+				// Time score is 650 minus seconds since Start, floored at 0, before the rank
+				// bonus.
+				Points = (int)(650 - Time.time + Lasttime1);
+				if (Points < 0)
+				{
+					Points = 0;
+				}
+				((Component)StatPos1).audio.Play();
+				// Rank bands use Time.time, not time since Start. Below 300 gives A (+250),
+				// 300-450 B (+175), 450-600 C (+100), above 599 D (+65). The D band overlaps C
+				// between 599 and 600, and the later assignment wins.
+				if (!(Time.time >= 300f))
+				{
+					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneA");
+					Points += 250;
+				}
+				if (!(Time.time >= 450f) && !(Time.time <= 300f))
+				{
+					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneB");
+					Points += 175;
+				}
+				if (!(Time.time >= 600f) && !(Time.time <= 450f))
+				{
+					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneC");
+					Points += 100;
+				}
+				if (!(Time.time <= 599f))
+				{
+					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneD");
+					Points += 65;
+				}
+			}
+			// Same digit split as the kills. Example: 530 points gives 5, 3, 0.
+			Points100 = -1;
+			while (Points > 0)
+			{
+				Points -= 100;
+				Points100++;
+			}
+			Points10 = -1;
+			while (Points > -100)
+			{
+				Points -= 10;
+				Points10++;
+			}
+			Points1 = -1;
+			while (Points > -111)
+			{
+				Points--;
+				Points1++;
+			}
+			if (Points100 == -1)
+			{
+				Points100 = 0;
+			}
+			if (Points10 == -1)
+			{
+				Points10 = 0;
+			}
+			if (Points1 == -1)
+			{
+				Points1 = 0;
+			}
+			// On a loss no bonus is applied and rank E replaces any rank chosen above.
+			if (allPages.Victory == -1)
+			{
+				((Component)StatPos2).audio.Play();
+				rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneE");
+			}
+			// Keeps every digit within 0-9 so a matching Plane prefab path exists. Any score of
+			// 1000 or more reads as 0 in the hundreds place.
+			if (Points1 < 0 || Points1 > 9)
+			{
+				Points1 = 0;
+			}
+			if (Points10 < 0 || Points10 > 9)
+			{
+				Points10 = 0;
+			}
+			if (Points100 < 0 || Points100 > 9)
+			{
+				Points100 = 0;
+			}
+			Chislo10 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", Points1));
+			Chislo11 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", Points10));
+			Chislo12 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", Points100));
+			object pointOnesPrefab = Chislo10;
+			if (!(pointOnesPrefab is UnityEngine.Object))
+			{
+				pointOnesPrefab = RuntimeServices.Coerce(pointOnesPrefab, typeof(UnityEngine.Object));
+			}
+			object pointOnesDigit = Object.Instantiate((UnityEngine.Object)pointOnesPrefab, PointPos1.position, PointPos1.rotation);
+			object pointTensPrefab = Chislo11;
+			if (!(pointTensPrefab is UnityEngine.Object))
+			{
+				pointTensPrefab = RuntimeServices.Coerce(pointTensPrefab, typeof(UnityEngine.Object));
+			}
+			object pointTensDigit = Object.Instantiate((UnityEngine.Object)pointTensPrefab, PointPos2.position, PointPos2.rotation);
+			object pointHundredsPrefab = Chislo12;
+			if (!(pointHundredsPrefab is UnityEngine.Object))
+			{
+				pointHundredsPrefab = RuntimeServices.Coerce(pointHundredsPrefab, typeof(UnityEngine.Object));
+			}
+			object pointHundredsDigit = Object.Instantiate((UnityEngine.Object)pointHundredsPrefab, PointPos3.position, PointPos3.rotation);
+			object rankSource = rankPrefab;
+			if (!(rankPrefab is UnityEngine.Object))
+			{
+				rankSource = RuntimeServices.Coerce(rankSource, typeof(UnityEngine.Object));
+			}
+			object rank = Object.Instantiate((UnityEngine.Object)rankSource, RangPos.position, RangPos.rotation);
+		}
+	}
+}
