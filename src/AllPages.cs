@@ -81,15 +81,13 @@ public class AllPages : MonoBehaviour
             for (i = 0; i < 9; i++)
             {
                 // Random.Range with int arguments excludes the upper bound, so the pick lies in
-                // 0..N-2; on a duplicate pick, i is decremented and the slot is drawn again.
-                ActivePage[i] = Random.Range(0, N - 1);
-                // The page that is switched on is Pages[i] rather than Pages[ActivePage[i]], so
-                // the first nine tagged pages are the ones that become active.
-                Pages[i].active = true;
+                // 0..N-1; on a duplicate pick, i is decremented and the slot is drawn again, and the
+                // page stays on for the earlier draw that chose it.
+                ActivePage[i] = Random.Range(0, N);
+                Pages[(int)ActivePage[i]].active = true;
                 for (i2 = 0; i2 < i; i2++)
                 if ((int)ActivePage[i] == (int)ActivePage[i2])
                 {
-                    Pages[i].active = false;
                     i--;
                 }
             }

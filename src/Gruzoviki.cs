@@ -12,9 +12,9 @@ public class Gruzoviki : MonoBehaviour
         int Kolich = ActiveTruck.Length;
 
         //Выбор обьекта
-        int Salon = Random.Range(0, Kolich - 1);
-        // Random.Range with ints excludes the maximum, so the last truck is never chosen. Every
-        // copy of this script runs Start, and each one destroys the trucks it did not pick.
+        int Salon = Random.Range(0, Kolich);
+        // Random.Range with ints excludes the maximum, so any truck can be chosen. Every copy of
+        // this script runs Start, and each one destroys the trucks it did not pick.
         for (int i = 0; i < Kolich; i++)
         {
             //удаление ненужных обьектов

@@ -43,9 +43,7 @@ public class Prefences : MonoBehaviour
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.A);
             if (Time.time > this.Lasttime1 + 0.1f && this.Alpha > 0 && Time.time > this.Lasttime + 1)
             {
-                // Alpha is an int, so 1 - 0.1 truncates to 0 in one step and the overlay vanishes
-                // instead of fading.
-                this.Alpha = (int)(this.Alpha - 0.1f);
+                this.Alpha = this.Alpha - 0.1f;
                 this.Lasttime1 = Time.time;
             }
         }
@@ -54,7 +52,7 @@ public class Prefences : MonoBehaviour
     public int Players;
     public int Map;
     public int Level;
-    public int Alpha;
+    public float Alpha;
     public double Lasttime;
     public double Lasttime1;
     public Texture2D A;

@@ -14,19 +14,18 @@ public class Records : MonoBehaviour
 
     public void Start()
     {
-        // Fills 50, 100 … 300, but these are immediately overwritten by saved values, which are 0
-        // when absent.
+        // Fills 50, 100 … 300 as the defaults of the saved values.
         for (int J = 0; J < 6; J++)
         {
             this.N += 50;
             this.Mesta[J] = this.N;
         }
-        this.Mesta[0] = PlayerPrefs.GetInt("Mesto1N");
-        this.Mesta[1] = PlayerPrefs.GetInt("Mesto2N");
-        this.Mesta[2] = PlayerPrefs.GetInt("Mesto3N");
-        this.Mesta[3] = PlayerPrefs.GetInt("Mesto4N");
-        this.Mesta[4] = PlayerPrefs.GetInt("Mesto5N");
-        this.Mesta[5] = PlayerPrefs.GetInt("Mesto6N");
+        this.Mesta[0] = PlayerPrefs.GetInt("Mesto1N", (int)this.Mesta[0]);
+        this.Mesta[1] = PlayerPrefs.GetInt("Mesto2N", (int)this.Mesta[1]);
+        this.Mesta[2] = PlayerPrefs.GetInt("Mesto3N", (int)this.Mesta[2]);
+        this.Mesta[3] = PlayerPrefs.GetInt("Mesto4N", (int)this.Mesta[3]);
+        this.Mesta[4] = PlayerPrefs.GetInt("Mesto5N", (int)this.Mesta[4]);
+        this.Mesta[5] = PlayerPrefs.GetInt("Mesto6N", (int)this.Mesta[5]);
     }
 
     public void Update()

@@ -131,14 +131,13 @@ public class SplashScreen : MonoBehaviour
             WWW www2 = new WWW(this.url2);
             yield return www1;
             yield return www2;
-            // The names are crossed: B gets splash1 and A gets splash2, so splash2 shows first.
-            this.B = www1.texture;
-            this.A = www2.texture;
-            if (www2.error != null)
+            this.A = www1.texture;
+            this.B = www2.texture;
+            if (www1.error != null)
             {
                 this.AError = 1;
             }
-            if (www1.error != null)
+            if (www2.error != null)
             {
                 this.BError = 1;
             }

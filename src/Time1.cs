@@ -262,25 +262,25 @@ public class Time1 : MonoBehaviour
 					Points = 0;
 				}
 				((Component)StatPos1).audio.Play();
-				// Rank bands use Time.time, not time since Start. Below 300 gives A (+250),
+				// Rank bands use the time since Start, as the points do. Below 300 gives A (+250),
 				// 300-450 B (+175), 450-600 C (+100), above 599 D (+65). The D band overlaps C
 				// between 599 and 600, and the later assignment wins.
-				if (!(Time.time >= 300f))
+				if (!(Time.time - Lasttime1 >= 300f))
 				{
 					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneA");
 					Points += 250;
 				}
-				if (!(Time.time >= 450f) && !(Time.time <= 300f))
+				if (!(Time.time - Lasttime1 >= 450f) && !(Time.time - Lasttime1 <= 300f))
 				{
 					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneB");
 					Points += 175;
 				}
-				if (!(Time.time >= 600f) && !(Time.time <= 450f))
+				if (!(Time.time - Lasttime1 >= 600f) && !(Time.time - Lasttime1 <= 450f))
 				{
 					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneC");
 					Points += 100;
 				}
-				if (!(Time.time <= 599f))
+				if (!(Time.time - Lasttime1 <= 599f))
 				{
 					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneD");
 					Points += 65;
