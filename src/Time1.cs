@@ -188,15 +188,15 @@ public class Time1 : MonoBehaviour
 			// Kills are the N1 value minus the zombies still tagged alive.
 			kills = friendAttack.N1 - kills;
 			// Splits kills into digits by repeated subtraction. Example: 47 gives hundreds 0 and
-			// leaves -53, tens 4 leaves -93, ones 7.
+			// leaves -53, tens 4 leaves -103, ones 7; 30 gives 0, 3, 0.
 			killHundreds = -1;
-			while (kills > 0)
+			while (kills >= 0)
 			{
 				kills -= 100;
 				killHundreds++;
 			}
 			killTens = -1;
-			while (kills > -100)
+			while (kills >= -100)
 			{
 				kills -= 10;
 				killTens++;
@@ -219,8 +219,8 @@ public class Time1 : MonoBehaviour
 			{
 				killOnes = 0;
 			}
-			// A multiple of 100 ends the hundreds loop at exactly 0 and yields ones 10, tens 9;
-			// these two clamps turn that into 0 0. Example: 100 shows 1 0 0.
+			// The loops above give no digit of 10; these clamps keep the display within 0-9.
+			// Example: 100 shows 1 0 0.
 			if (killOnes == 10)
 			{
 				killOnes = 9;
@@ -288,13 +288,13 @@ public class Time1 : MonoBehaviour
 			}
 			// Same digit split as the kills. Example: 530 points gives 5, 3, 0.
 			Points100 = -1;
-			while (Points > 0)
+			while (Points >= 0)
 			{
 				Points -= 100;
 				Points100++;
 			}
 			Points10 = -1;
-			while (Points > -100)
+			while (Points >= -100)
 			{
 				Points -= 10;
 				Points10++;
