@@ -46,11 +46,6 @@ namespace UnityEngine
             return Down.Contains(name);
         }
 
-        public static bool GetKeyUp(string name)
-        {
-            return Up.Contains(name);
-        }
-
         public static bool GetKey(KeyCode key)
         {
             return GetKey(Name(key));
@@ -63,7 +58,7 @@ namespace UnityEngine
 
         public static bool GetKeyUp(KeyCode key)
         {
-            return GetKeyUp(Name(key));
+            return Up.Contains(Name(key));
         }
 
         static string Name(KeyCode Key)
