@@ -137,7 +137,7 @@ public static class Scenes
         Transform WayBot = Gunner("Gunner 1", 0, Level == 1 ? 3 : 2).transform.Find("WayBot");
         Gunner("Gunner 2", -3, 0);
         Bot(WayBot);
-        Object.Instantiate(Zombi, new Vector3(0, 0, -7), Quaternion.identity);
+        Object.Instantiate(Zombi, new Vector3(3, 0, -3), Quaternion.identity);
         Object.Instantiate(Zombi, new Vector3(8, 0, 12), Quaternion.identity);
         RespZombi Spawner = Make("RespZombi", null, null, 2, -22).AddComponent<RespZombi>();
         Spawner.ReplaceZombi = Zombi;
