@@ -254,7 +254,7 @@ namespace UnityEngine
 
         public static float Range(float min, float max)
         {
-            return min + (float)Source.NextDouble() * (max - min);
+            return min + (max - min) * (float)(Source.Next() / (double)(int.MaxValue - 1));
         }
     }
 
