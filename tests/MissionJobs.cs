@@ -145,12 +145,13 @@ public class MissionJobs
         Game.Mission("SearchDocuments", "1Player");
         FriendWeapon Arms = Game.Get<FriendWeapon>("Gunner Bot");
         Assert.Equal(2, Arms.Weapon);
-        Assert.NotNull(Game.Find("ShotgunBullet"));
+        Assert.NotEqual(0, Arms.Lasttime);
         Assert.Contains("the best unit", Engine.Gui);
         GameObject[] Zombies = GameObject.FindGameObjectsWithTag("Zombi");
         Game.Put(Zombies[0], 100, 100);
-        Game.Put(Zombies[1], -6, 0);
-        Game.Then("wait 0.6");
+        Game.Put(Zombies[1], -10, 0);
+        Game.Then("wait 0.1");
+        Assert.Equal(1, Arms.Weapon);
         double Fired = Arms.Lasttime;
         Game.Then("wait 1");
         Assert.Equal(Fired, Arms.Lasttime);
