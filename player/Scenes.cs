@@ -72,7 +72,7 @@ public static class Scenes
         Make("Loading", null, null, 0, 0).AddComponent<Loading>();
     }
 
-    static GameObject Footprint, Flash, Ricochet, Blood, Torn, Zombi, Nemesis;
+    static GameObject Footprint, Flash, Ricochet, Blood;
     static Rigidbody Shell, RifleBullet, ShotgunBullet, Rocket;
 
     /// <summary>
@@ -86,7 +86,6 @@ public static class Scenes
         Flash = Engine.Prefab("Flash");
         Ricochet = Engine.Prefab("Ricochet");
         Blood = Engine.Prefab("Blood");
-        Torn = Engine.Prefab("ZombiTorn");
         Shell = Engine.Prefab("Shell").AddComponent<Rigidbody>();
         RifleBullet = Shot("RifleBullet", 10);
         ShotgunBullet = Shot("ShotgunBullet", 30);
@@ -96,15 +95,14 @@ public static class Scenes
         Blast.radius = 0.2f;
         RPG Warhead = Rocket.gameObject.AddComponent<RPG>();
         Warhead.Damage = 100;
-        Warhead.ReplaceUnit = Torn.transform;
+        Warhead.ReplaceUnit = Engine.Prefab("ZombiTorn").transform;
         GameObject Corpse = Engine.Prefab("ZombiCorpse");
         Corpse.tag = "ZombiDead";
         GameObject Dying = Engine.Prefab("ZombiDying");
         ZombiDead Fall = Dying.AddComponent<ZombiDead>();
         Fall.ReplaceZombi = Corpse;
         Fall.time = 3;
-        Zombi = Enemy("Zombi", 100, Dying);
-        Nemesis = Enemy("Nemesis", 300, Dying);
+        GameObject Zombi = Enemy("Zombi", 100, Dying), Nemesis = Enemy("Nemesis", 300, Dying);
 
         GameObject Camera = Make("MainCamera", "MainCamera", null, 0, -10);
         AllPages Pages = Camera.AddComponent<AllPages>();
