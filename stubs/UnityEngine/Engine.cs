@@ -130,12 +130,7 @@ namespace UnityEngine
                 Hovered = Now;
             }
             Gui.Clear();
-            foreach (MonoBehaviour B in Scripts.ToArray())
-                if (Live(B) && B.enabled && B.Started)
-                {
-                    GUI.color = Color.white;
-                    Send(B, "OnGUI");
-                }
+            Each("OnGUI");
             foreach (GameObject O in Doomed.ToArray())
                 Kill(O);
             Doomed.Clear();
@@ -168,11 +163,17 @@ namespace UnityEngine
             return !B.Destroyed && B.Owner.active;
         }
 
+        /// <summary>
+        /// Sends a message to each started script; each call begins with the GUI's plain tint.
+        /// </summary>
         static void Each(string Message)
         {
             foreach (MonoBehaviour B in Scripts.ToArray())
                 if (Live(B) && B.enabled && B.Started)
+                {
+                    GUI.color = Color.white;
                     Send(B, Message);
+                }
         }
 
         static bool Resume(MonoBehaviour B, IEnumerator R)
