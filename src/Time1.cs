@@ -219,16 +219,11 @@ public class Time1 : MonoBehaviour
 			{
 				killOnes = 0;
 			}
-			// The loops above give no digit of 10; these clamps keep the display within 0-9.
-			// Example: 100 shows 1 0 0.
+			// The loops above give no digit of 10; this clamp keeps the display within 0-9.
+			// Example: 100 shows 1 0 0, 99 shows 0 9 9.
 			if (killOnes == 10)
 			{
 				killOnes = 9;
-			}
-			if (killOnes == 9 && killTens == 9)
-			{
-				killOnes = 0;
-				killTens = 0;
 			}
 			Chislo7 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killOnes));
 			Chislo8 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killTens));

@@ -206,9 +206,11 @@ public class MissionJobs
         Game.Then("release escape; press escape; wait 0.1");
         Assert.Null(Game.Find("PauseScreen"));
         Assert.Equal(1, Time.timeScale);
+        Game.Get<FriendAttack>("Gunner 1").N1 = 99 + GameObject.FindGameObjectsWithTag("Zombi").Length;
         Game.Then("release escape; press escape; wait 0.1; press space; wait 0.1");
         Assert.NotNull(Game.Find("BadScreen"));
         Assert.Equal("PlaneE", Shown("RangPos"));
+        Assert.Equal(new[] { "Plane0", "Plane9", "Plane9" }, new[] { Shown("StatPos3"), Shown("StatPos2"), Shown("StatPos1") });
         Assert.Equal(new[] { "Plane0", "Plane0", "Plane0" }, new[] { Shown("PointPos3"), Shown("PointPos2"), Shown("PointPos1") });
         Assert.Contains("level Menu", Game.Then("release escape; press escape; wait 0.1"));
         Game.Mission("SearchDocuments", "2Player");
