@@ -96,29 +96,30 @@ public class ButtonScreen : MonoBehaviour
             {
                 Screen.SetResolution(1960, 1024, true);
             }
-            // The index is read back from the current screen size rather than the button name; if
-            // no preset matches, the previous index is saved.
-            if (Screen.width == 800 && Screen.height == 600)
+            // The index follows the button name too: Unity changes the screen size only after the
+            // frame, so it still holds the old one here. If no preset matches, the previous index
+            // is saved.
+            if (this.transform.name == "800x600")
             {
                 this.N = 1;
             }
-            if (Screen.width == 1024 && Screen.height == 768)
+            if (this.transform.name == "1024x768")
             {
                 this.N = 2;
             }
-            if (Screen.width == 1280 && Screen.height == 768)
+            if (this.transform.name == "1280x768")
             {
                 this.N = 3;
             }
-            if (Screen.width == 1280 && Screen.height == 1024)
+            if (this.transform.name == "1280x1024")
             {
                 this.N = 4;
             }
-            if (Screen.width == 1366 && Screen.height == 768)
+            if (this.transform.name == "1366x768")
             {
                 this.N = 5;
             }
-            if (Screen.width == 1960 && Screen.height == 1024)
+            if (this.transform.name == "1960x1024")
             {
                 this.N = 6;
             }
