@@ -13,13 +13,17 @@ public class Gruzoviki : MonoBehaviour
 
         //Выбор обьекта
         int Salon = Random.Range(0, Kolich);
-        // Random.Range with ints excludes the maximum, so any truck can be chosen. Every copy of
-        // this script runs Start, and each one destroys the trucks it did not pick.
+        // Random.Range with ints excludes the maximum, so any truck can be chosen. The trucks it
+        // did not pick lose their tag at once, so another copy of this script finds only the one
+        // that stays.
         for (int i = 0; i < Kolich; i++)
         {
             //удаление ненужных обьектов
             if (i != Salon)
-            Destroy(ActiveTruck[i]);
+            {
+                ActiveTruck[i].tag = "Untagged";
+                Destroy(ActiveTruck[i]);
+            }
         }
 	}
 
