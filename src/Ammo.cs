@@ -24,7 +24,7 @@ public class Ammo : MonoBehaviour
             rotate = 0;
         // The box turns 3 degrees per frame, and the counter goes back to 0 at 360; 360 is a
         // multiple of 3, so that value is reached exactly.
-        transform.localEulerAngles = new Vector3(transform.rotation.x, rotate, 0);
+        transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, rotate, 0);
         rotate += 3;
     }
 

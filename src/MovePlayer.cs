@@ -200,7 +200,7 @@ public class MovePlayer : MonoBehaviour {
 		if (Left == 0 && Right == 1) {
 			Rotation = ((Component)this).transform.localEulerAngles.y + sensitivity;
 		}
-		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.rotation.x, Rotation, (float)0));
+		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.localEulerAngles.x, Rotation, (float)0));
 	}
 	
 	public virtual void  Main (){

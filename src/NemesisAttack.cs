@@ -41,7 +41,7 @@ public class NemesisAttack : MonoBehaviour {
 		Shagi.active = false;
 		((Component)Fight).active = false;
 		rotate = UnityEngine.Random.Range(0, 360);
-		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.rotation.x, (float)rotate, (float)0));
+		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.localEulerAngles.x, (float)rotate, (float)0));
 		Targets = UnityEngine.GameObject.FindGameObjectsWithTag("Player");
 		N = ((System.Array)(Targets)).Length;
 		// Throws if no object is tagged "Player" when the enemy starts.

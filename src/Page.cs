@@ -21,7 +21,7 @@ public class Page : MonoBehaviour {
 		if (rotate == 360) {
 			rotate = 0;
 		}
-		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.rotation.x, (float)rotate, (float)0));
+		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.localEulerAngles.x, (float)rotate, (float)0));
 		rotate += 3;
 	}
 	

@@ -16,7 +16,7 @@ public class SpawnZone : MonoBehaviour {
 	
 	public virtual void  Start (){
 		rotate = UnityEngine.Random.Range(0, 360);
-		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.rotation.x, (float)rotate, (float)0));
+		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.localEulerAngles.x, (float)rotate, (float)0));
 	}
 	
 	public virtual void  Update (){

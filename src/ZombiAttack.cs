@@ -74,7 +74,7 @@ public class ZombiAttack : MonoBehaviour
 		Shagi.active = false;
 		((Component)Fight).active = false;
 		rotate = UnityEngine.Random.Range(0, 360);
-		((Component)this).transform.localEulerAngles = new Vector3(((Component)this).transform.rotation.x, rotate, 0f);
+		((Component)this).transform.localEulerAngles = new Vector3(((Component)this).transform.localEulerAngles.x, rotate, 0f);
 		Targets = GameObject.FindGameObjectsWithTag("Player");
 		Target = Targets[0].transform;
 		SpeedAnim = UnityEngine.Random.Range(2.8f, 3.2f);
