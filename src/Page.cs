@@ -26,9 +26,8 @@ public class Page : MonoBehaviour {
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider  other  ){
-		// Only the gunners count; the page is not removed until one second later, so a second
-		// touch before then would count again.
-		if (((Component)other).transform.name == "Gunner 1" || ((Component)other).transform.name == "Gunner 2") {
+		// Only the gunners count, and only once: the page is not removed until one second later.
+		if (Full == 0 && (((Component)other).transform.name == "Gunner 1" || ((Component)other).transform.name == "Gunner 2")) {
 			AllPages Now = ((AllPages)(((Component)((Component)other1.transform).GetComponent("AllPages")))  );
 			Now.PageCollectide = Now.PageCollectide + 1;
 			a = Now.PageCollectide;
