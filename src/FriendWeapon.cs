@@ -76,13 +76,15 @@ public class FriendWeapon : MonoBehaviour
             RaycastHit hit;
             // The ray is cast up to 20 units forward from the rifle muzzle.
             Vector3 fwd = AvtResp2.TransformDirection(Vector3.forward * 20);
-            // If a "Player" is hit, firing is blocked. If nothing is hit within 20 units, CanFire1
-            // keeps its previous value.
+            // If a "Player" is hit, firing is blocked; anything else, or nothing within 20 units,
+            // allows it again.
             if (Physics.Raycast(AvtResp2.position, fwd, out hit, 20))
                 if (hit.collider.tag == "Player")
                     CanFire1 = 0;
                 else
                     CanFire1 = 1;
+            else
+                CanFire1 = 1;
             //***Автомат***
             if ((Weapon == 1) && (Time.time > Lasttime + 0.1) && (CanFire1 == 1))
             {
