@@ -47,9 +47,11 @@ public class Civil : MonoBehaviour
 //определение цели
         Target1 = transform.Find("/" + "Gunner 1");
         // Civilians follow Gunner 1's "WayCivil" child, or Gunner 2's when Gunner 1 is missing; if
-        // neither exists, Target1 is null.
+        // neither exists, there is no one to follow.
         if (!Target1)
         Target1 = transform.Find("/" + "Gunner 2");
+        if (!Target1)
+        return;
         Target = Target1.Find("WayCivil");
 //Расчет дистанции
         DistanceX = (int)(transform.position.x - Target.position.x);
