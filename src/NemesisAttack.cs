@@ -109,6 +109,10 @@ public class NemesisAttack : MonoBehaviour {
 				}
 			}
 		}
+		// With no target left there is no one to chase.
+		if (N == 0) {
+			return null;
+		}
 		DistanceR = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Distance[0]);
 		Target = Targets[0].transform;
 		// Chases between 2 and 29+Dist units; at 1 or below it attacks instead.

@@ -155,6 +155,11 @@ public class ZombiAttack : MonoBehaviour
 			}
 			i++;
 		}
+		// With no target left there is no one to chase.
+		if (N == 0)
+		{
+			return null;
+		}
 		DistanceR = RuntimeServices.UnboxInt32(Distance[0]);
 		Target = Targets[0].transform;
 		// Distance 0-1 neither chases nor idles, but it still attacks when there are two or more
