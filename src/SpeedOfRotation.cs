@@ -22,9 +22,6 @@ public class SpeedOfRotation : MonoBehaviour
     public void Update()
     {
         Prefences A = (Prefences)this.transform.Find("/Prefences1").GetComponent("Prefences");
-        // Copied to Prefences before clamping, so an out-of-range value can pass through for one
-        // frame.
-        A.SpeedOfRotation1 = this.SpeedRotate;
         if (this.SpeedRotate < 1)
         {
             this.SpeedRotate = 1;
@@ -33,6 +30,8 @@ public class SpeedOfRotation : MonoBehaviour
         {
             this.SpeedRotate = 9;
         }
+        // Copied to Prefences after clamping, so only 1 to 9 reaches it.
+        A.SpeedOfRotation1 = this.SpeedRotate;
         PlayerPrefs.SetInt("SpeedOfRotation", this.SpeedRotate);
         // Chisla must hold 10 objects; only the one named "Ch" plus the speed, e.g. "Ch5", stays
         // visible.
