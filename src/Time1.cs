@@ -258,7 +258,7 @@ public class Time1 : MonoBehaviour
 				}
 				((Component)StatPos1).audio.Play();
 				// Rank bands use the time since Start, as the points do. Below 300 gives A (+250),
-				// 300-450 B (+175), 450-600 C (+100), above 600 D (+65).
+				// 300-450 B (+175), 450-600 C (+100), from 600 D (+65).
 				if (!(Time.time - Lasttime1 >= 300f))
 				{
 					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneA");
@@ -274,7 +274,7 @@ public class Time1 : MonoBehaviour
 					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneC");
 					Points += 100;
 				}
-				if (!(Time.time - Lasttime1 <= 600f))
+				if (!(Time.time - Lasttime1 < 600f))
 				{
 					rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneD");
 					Points += 65;
