@@ -54,6 +54,11 @@ public class Waypoints : MonoBehaviour
 				Create = 2;
 			}
 		}
+		// The waypoint is Gunner 1's; with him gone there is no one to follow.
+		if (!Waypoint)
+		{
+			return;
+		}
 		DistanceX = (int)(((Component)this).transform.position.x - Waypoint.transform.position.x);
 		DistanceZ = (int)(((Component)this).transform.position.z - Waypoint.transform.position.z);
 		// DistanceR is the squared distance from truncated integer offsets, so anything under 1
