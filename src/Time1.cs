@@ -86,7 +86,7 @@ public class Time1 : MonoBehaviour
 	{
 		// The result screen root stays hidden until a win or loss is recorded.
 		Chislo6.active = false;
-		((Component)Mission).active = false;
+		Mission.active = false;
 		// Match start time, used for the briefing window and as the base for the time score.
 		Lasttime1 = Time.time;
 	}
@@ -96,11 +96,11 @@ public class Time1 : MonoBehaviour
 		// The briefing shows only between 1 and 10 seconds after Start.
 		if (!(Time.time <= Lasttime1 + 1f) && !(Time.time >= Lasttime1 + 10f))
 		{
-			((Component)Mission).active = true;
+			Mission.active = true;
 		}
 		if (!(Time.time <= Lasttime1 + 10f))
 		{
-			((Component)Mission).active = false;
+			Mission.active = false;
 		}
 		// Ticks about once per second, but Lasttime is reset to the frame time, so each tick can
 		// run slightly long and the clock drifts slow.
@@ -132,7 +132,7 @@ public class Time1 : MonoBehaviour
 			}
 			Lasttime = Time.time;
 		}
-		AllPages allPages = (AllPages)((Component)((Component)this).transform).GetComponent("AllPages");
+		AllPages allPages = (AllPages)transform.GetComponent("AllPages");
 		// Com latches to 1 so the result screen is instantiated only once, even though Victory
 		// stays set on later frames.
 		if (allPages.Victory != 0 && Com == 0)
@@ -146,41 +146,14 @@ public class Time1 : MonoBehaviour
 			Chislo4 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", TMinute10));
 			Chislo5 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", THour));
 			Chislo6.active = true;
-			object secondsPrefab = Chislo1;
-			// Loaded values are typed as object here; Coerce converts anything that is not already
-			// a UnityEngine.Object before Instantiate.
-			if (!(secondsPrefab is UnityEngine.Object))
-			{
-				secondsPrefab = RuntimeServices.Coerce(secondsPrefab, typeof(UnityEngine.Object));
-			}
-			object secondsDigit = Object.Instantiate((UnityEngine.Object)secondsPrefab, SecondPos1.position, SecondPos1.rotation);
-			object seconds10Prefab = Chislo2;
-			if (!(seconds10Prefab is UnityEngine.Object))
-			{
-				seconds10Prefab = RuntimeServices.Coerce(seconds10Prefab, typeof(UnityEngine.Object));
-			}
-			object seconds10Digit = Object.Instantiate((UnityEngine.Object)seconds10Prefab, SecondPos2.position, SecondPos2.rotation);
-			object minutesPrefab = Chislo3;
-			if (!(minutesPrefab is UnityEngine.Object))
-			{
-				minutesPrefab = RuntimeServices.Coerce(minutesPrefab, typeof(UnityEngine.Object));
-			}
-			object minutesDigit = Object.Instantiate((UnityEngine.Object)minutesPrefab, MinutePos1.position, MinutePos1.rotation);
-			object minutes10Prefab = Chislo4;
-			if (!(minutes10Prefab is UnityEngine.Object))
-			{
-				minutes10Prefab = RuntimeServices.Coerce(minutes10Prefab, typeof(UnityEngine.Object));
-			}
-			object minutes10Digit = Object.Instantiate((UnityEngine.Object)minutes10Prefab, MinutePos2.position, MinutePos2.rotation);
-			object hoursPrefab = Chislo5;
-			if (!(hoursPrefab is UnityEngine.Object))
-			{
-				hoursPrefab = RuntimeServices.Coerce(hoursPrefab, typeof(UnityEngine.Object));
-			}
-			object hoursDigit = Object.Instantiate((UnityEngine.Object)hoursPrefab, HousrPos1.position, HousrPos1.rotation);
+			Object.Instantiate((Object)Chislo1, SecondPos1.position, SecondPos1.rotation);
+			Object.Instantiate((Object)Chislo2, SecondPos2.position, SecondPos2.rotation);
+			Object.Instantiate((Object)Chislo3, MinutePos1.position, MinutePos1.rotation);
+			Object.Instantiate((Object)Chislo4, MinutePos2.position, MinutePos2.rotation);
+			Object.Instantiate((Object)Chislo5, HousrPos1.position, HousrPos1.rotation);
 			GameObject player = GameObject.FindGameObjectWithTag("Player");
 			GameObject[] zombies = GameObject.FindGameObjectsWithTag("Zombi");
-			FriendAttack friendAttack = (FriendAttack)((Component)player.transform).GetComponent("FriendAttack");
+			FriendAttack friendAttack = (FriendAttack)player.transform.GetComponent("FriendAttack");
 			int kills = zombies.Length;
 			int killOnes = 0;
 			int killTens = 0;
@@ -228,25 +201,10 @@ public class Time1 : MonoBehaviour
 			Chislo7 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killOnes));
 			Chislo8 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killTens));
 			Chislo9 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", killHundreds));
-			object killOnesPrefab = Chislo7;
-			if (!(killOnesPrefab is UnityEngine.Object))
-			{
-				killOnesPrefab = RuntimeServices.Coerce(killOnesPrefab, typeof(UnityEngine.Object));
-			}
-			object killOnesDigit = Object.Instantiate((UnityEngine.Object)killOnesPrefab, StatPos1.position, StatPos1.rotation);
-			object killTensPrefab = Chislo8;
-			if (!(killTensPrefab is UnityEngine.Object))
-			{
-				killTensPrefab = RuntimeServices.Coerce(killTensPrefab, typeof(UnityEngine.Object));
-			}
-			object killTensDigit = Object.Instantiate((UnityEngine.Object)killTensPrefab, StatPos2.position, StatPos2.rotation);
-			object killHundredsPrefab = Chislo9;
-			if (!(killHundredsPrefab is UnityEngine.Object))
-			{
-				killHundredsPrefab = RuntimeServices.Coerce(killHundredsPrefab, typeof(UnityEngine.Object));
-			}
-			object killHundredsDigit = Object.Instantiate((UnityEngine.Object)killHundredsPrefab, StatPos3.position, StatPos3.rotation);
-			object rankPrefab = null;
+			Object.Instantiate((Object)Chislo7, StatPos1.position, StatPos1.rotation);
+			Object.Instantiate((Object)Chislo8, StatPos2.position, StatPos2.rotation);
+			Object.Instantiate((Object)Chislo9, StatPos3.position, StatPos3.rotation);
+			Object rankPrefab = null;
 			if (allPages.Victory == 1)
 			{
 				// Time score is 650 minus seconds since Start, floored at 0, before the rank
@@ -256,7 +214,7 @@ public class Time1 : MonoBehaviour
 				{
 					Points = 0;
 				}
-				((Component)StatPos1).audio.Play();
+				StatPos1.audio.Play();
 				// Rank bands use the time since Start, as the points do. Below 300 gives A (+250),
 				// 300-450 B (+175), 450-600 C (+100), from 600 D (+65).
 				if (!(Time.time - Lasttime1 >= 300f))
@@ -314,7 +272,7 @@ public class Time1 : MonoBehaviour
 			// On a loss no bonus is applied and rank E replaces any rank chosen above.
 			if (allPages.Victory == -1)
 			{
-				((Component)StatPos2).audio.Play();
+				StatPos2.audio.Play();
 				rankPrefab = Resources.Load("VictoryScreen/Chisla/PlaneE");
 			}
 			// Keeps every digit within 0-9 so a matching Plane prefab path exists. Any score of
@@ -334,30 +292,10 @@ public class Time1 : MonoBehaviour
 			Chislo10 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", Points1));
 			Chislo11 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", Points10));
 			Chislo12 = Resources.Load(RuntimeServices.op_Addition("VictoryScreen/Chisla/Plane", Points100));
-			object pointOnesPrefab = Chislo10;
-			if (!(pointOnesPrefab is UnityEngine.Object))
-			{
-				pointOnesPrefab = RuntimeServices.Coerce(pointOnesPrefab, typeof(UnityEngine.Object));
-			}
-			object pointOnesDigit = Object.Instantiate((UnityEngine.Object)pointOnesPrefab, PointPos1.position, PointPos1.rotation);
-			object pointTensPrefab = Chislo11;
-			if (!(pointTensPrefab is UnityEngine.Object))
-			{
-				pointTensPrefab = RuntimeServices.Coerce(pointTensPrefab, typeof(UnityEngine.Object));
-			}
-			object pointTensDigit = Object.Instantiate((UnityEngine.Object)pointTensPrefab, PointPos2.position, PointPos2.rotation);
-			object pointHundredsPrefab = Chislo12;
-			if (!(pointHundredsPrefab is UnityEngine.Object))
-			{
-				pointHundredsPrefab = RuntimeServices.Coerce(pointHundredsPrefab, typeof(UnityEngine.Object));
-			}
-			object pointHundredsDigit = Object.Instantiate((UnityEngine.Object)pointHundredsPrefab, PointPos3.position, PointPos3.rotation);
-			object rankSource = rankPrefab;
-			if (!(rankPrefab is UnityEngine.Object))
-			{
-				rankSource = RuntimeServices.Coerce(rankSource, typeof(UnityEngine.Object));
-			}
-			object rank = Object.Instantiate((UnityEngine.Object)rankSource, RangPos.position, RangPos.rotation);
+			Object.Instantiate((Object)Chislo10, PointPos1.position, PointPos1.rotation);
+			Object.Instantiate((Object)Chislo11, PointPos2.position, PointPos2.rotation);
+			Object.Instantiate((Object)Chislo12, PointPos3.position, PointPos3.rotation);
+			Object.Instantiate(rankPrefab, RangPos.position, RangPos.rotation);
 		}
 	}
 }

@@ -22,13 +22,6 @@ namespace Boo.Lang.Runtime
             return lhs + rhs;
         }
 
-        public static object Coerce(object value, Type toType)
-        {
-            if (value == null || toType.IsInstanceOfType(value))
-                return value;
-            return Convert.ChangeType(value, toType);
-        }
-
         public static bool ToBool(object value)
         {
             if (value is bool)
