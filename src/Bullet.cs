@@ -20,13 +20,11 @@ public class Bullet : MonoBehaviour
         {
             PlayerHealth script = (PlayerHealth)collision.transform.GetComponent("PlayerHealth");
             script.Health = script.Health - Damage;
-            GameObject bullet = null;
-			bullet = (GameObject)Instantiate(Replacement2, transform.position, transform.rotation);
+            Instantiate(Replacement2, transform.position, transform.rotation);
         }
         else
         {
-            GameObject bullet = null;
-			bullet = (GameObject)Instantiate(Replacement1, transform.position, transform.rotation);
+            Instantiate(Replacement1, transform.position, transform.rotation);
         }
 		// The bullet is destroyed on its first collision, whatever it hits.
 		Destroy(gameObject);

@@ -79,8 +79,7 @@ public class Civil : MonoBehaviour
                 //Таймер создания следов
                 if (Time.time > ShagTime + 0.2f)
                 {
-                    GameObject Buletka1 = null;
-                    Buletka1 = (GameObject)Instantiate(Trails, TrailsRespawn.position, TrailsRespawn.rotation);
+                    Instantiate(Trails, TrailsRespawn.position, TrailsRespawn.rotation);
                     ShagTime = Time.time;
                 }
             }

@@ -87,8 +87,7 @@ public class Fire : MonoBehaviour
                 Rigidbody bulletShell;
                 bulletShell = (Rigidbody)Instantiate(Gilza, GilzaRespAvt.position, GilzaRespAvt.rotation);
                 //Префабы вспышки
-                GameObject fire;
-                fire = (GameObject)Instantiate(FireAvt, BulletRespawnAvt.position, BulletRespawnAvt.rotation);
+                Instantiate(FireAvt, BulletRespawnAvt.position, BulletRespawnAvt.rotation);
                 //Задание скорости полета гильз и пуль
                 bullet.velocity = transform.TransformDirection(new Vector3(0, 0, 15));
                 bulletShell.velocity = transform.TransformDirection(new Vector3(1, 0, 0));
@@ -108,8 +107,7 @@ public class Fire : MonoBehaviour
                 Rigidbody bulletShell;
                 bulletShell = (Rigidbody)Instantiate(Gilza, GilzaRespDr.position, GilzaRespDr.rotation);
                 //Префабы вспышки
-                GameObject fire;
-                fire = (GameObject)Instantiate(FireDr, BulletRespawnDr.position, BulletRespawnDr.rotation);
+                Instantiate(FireDr, BulletRespawnDr.position, BulletRespawnDr.rotation);
                 //Задание скорости полета гильз и пуль
                 bullet.velocity = transform.TransformDirection(new Vector3(0, 0, 15));
                 bulletShell.velocity = transform.TransformDirection(new Vector3(1, 0, 0));
@@ -126,8 +124,7 @@ public class Fire : MonoBehaviour
             {
                 RPG7.audio.Play();
                 //Префабы вспышки
-                GameObject fire2 = null;
-                fire2 = (GameObject)Instantiate(FireRPG, BulletRespawnRpg.position, BulletRespawnRpg.rotation);
+                Instantiate(FireRPG, BulletRespawnRpg.position, BulletRespawnRpg.rotation);
                 //Выстрел
                 Rigidbody bullet;
                 bullet = (Rigidbody)Instantiate(Grenade, BulletRespawnRpg7.position, BulletRespawnRpg7.rotation);

@@ -32,7 +32,6 @@ public class FriendAttack : MonoBehaviour
         N1 = Targets.Length;
         // Targets[0] needs at least one "Zombi" at start; with none, this line throws.
         Transform Cel = Targets[0].transform;
-        Transform UnitTransform = transform.Find("/" + "Gunner 1");
     }
 
     public GameObject Update()

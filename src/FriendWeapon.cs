@@ -94,8 +94,7 @@ public class FriendWeapon : MonoBehaviour
                 // turned toward the target.
                 bullet.velocity = transform.TransformDirection(new Vector3(0, 0, 15));
 
-                GameObject fire;
-                fire = (GameObject)Instantiate(FireAvt, AvtResp1.position, AvtResp1.rotation);
+                Instantiate(FireAvt, AvtResp1.position, AvtResp1.rotation);
                 Avtomat.audio.Play();
                 Lasttime = Time.time;
             }
@@ -107,8 +106,7 @@ public class FriendWeapon : MonoBehaviour
                 bullet = (Rigidbody)Instantiate(BulletDr, VinchesterResp.position, VinchesterResp.rotation);
                 bullet.velocity = transform.TransformDirection(new Vector3(0, 0, 15));
 
-                GameObject fire;
-                fire = (GameObject)Instantiate(FireDr, VinchesterResp.position, VinchesterResp.rotation);
+                Instantiate(FireDr, VinchesterResp.position, VinchesterResp.rotation);
                 Vinchester.audio.Play();
 
                 Lasttime = Time.time;

@@ -34,9 +34,8 @@ public class Prefences : MonoBehaviour
     {
         // Saved on every GUI event.
         PlayerPrefs.SetInt("SpeedOfRotation123", this.SpeedOfRotation1);
-        float V = this.Alpha;
         Color Tint = GUI.color;
-        Tint.a = V;
+        Tint.a = this.Alpha;
         GUI.color = Tint;
         if (Time.time < this.Lasttime + 5)
         {

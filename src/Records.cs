@@ -39,8 +39,7 @@ public class Records : MonoBehaviour
         PlayerPrefs.SetInt("Mesto6N", (int)this.Mesta[5]);
         for (int J = 0; J < 6; J++)
         {
-            GameObject V = this.Text[J];
-            TextMesh Label = (TextMesh)V.GetComponent(typeof(TextMesh));
+            TextMesh Label = (TextMesh)this.Text[J].GetComponent(typeof(TextMesh));
             // Labels count from 0, e.g. "0. 300".
             Label.text = "" + J + ". " + this.Mesta[J];
         }

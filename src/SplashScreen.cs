@@ -41,9 +41,8 @@ public class SplashScreen : MonoBehaviour
     {
         // A new load coroutine is started on every GUI event until one finishes.
         this.StartCoroutine_Auto(this.OnGUI1());
-        float V = this.Alpha;
         Color Tint = GUI.color;
-        Tint.a = V;
+        Tint.a = this.Alpha;
         GUI.color = Tint;
         // First image, 1 to 5 s: fades in until 3 s, held fully visible from 2 to 3 s, fades out
         // after 4 s, in 0.1 alpha steps every 0.1 s.
