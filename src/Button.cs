@@ -22,7 +22,7 @@ public class Button : MonoBehaviour
         {
             // NewMenu is only read here for NewGame buttons, so it must already be filled before
             // Start.
-            this.N2 = ((Array)this.NewMenu).Length;
+            this.N2 = this.NewMenu.Length;
             for (int J = 0; J < this.N2; J++)
             {
                 this.NewMenu[J].active = false;
@@ -32,7 +32,7 @@ public class Button : MonoBehaviour
         {
             // Remembers the top-level menu so a nested Exit button can bring it back.
             this.OldMenu = GameObject.FindGameObjectsWithTag("MenuList1");
-            this.N1 = ((Array)this.OldMenu).Length;
+            this.N1 = this.OldMenu.Length;
         }
         this.NameOfButton = this.transform.name;
         // The highlighted version is a child named after this object plus "1", e.g. "Options" uses
@@ -51,7 +51,7 @@ public class Button : MonoBehaviour
             if (this.transform.tag == "Options")
             {
                 this.NewMenu = GameObject.FindGameObjectsWithTag(this.transform.name);
-                this.N2 = ((Array)this.NewMenu).Length;
+                this.N2 = this.NewMenu.Length;
                 for (int J = 0; J < this.N2; J++)
                 {
                     this.NewMenu[J].active = false;
@@ -64,7 +64,7 @@ public class Button : MonoBehaviour
         if (this.Smena == 0 && this.Smena1 == 1 && Time.time > this.Lasttime + 0.1f && this.transform.tag == "MenuList1")
         {
             this.NewMenu = GameObject.FindGameObjectsWithTag(this.transform.name);
-            this.N2 = ((Array)this.NewMenu).Length;
+            this.N2 = this.NewMenu.Length;
             for (int I = 0; I < this.N2; I++)
             {
                 this.NewMenu[I].active = false;
@@ -119,7 +119,7 @@ public class Button : MonoBehaviour
                     this.NewMenu[J].active = true;
                 }
                 this.OldMenu = GameObject.FindGameObjectsWithTag(this.transform.tag);
-                this.N = ((Array)this.OldMenu).Length;
+                this.N = this.OldMenu.Length;
                 for (int K = 0; K < this.N; K++)
                 {
                     this.OldMenu[K].active = false;
@@ -137,7 +137,7 @@ public class Button : MonoBehaviour
                     this.OldMenu[J].active = true;
                 }
                 this.NewMenu = GameObject.FindGameObjectsWithTag(this.transform.tag);
-                this.N = ((Array)this.NewMenu).Length;
+                this.N = this.NewMenu.Length;
                 for (int K = 0; K < this.N; K++)
                 {
                     this.NewMenu[K].active = false;

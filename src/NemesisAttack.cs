@@ -30,7 +30,7 @@ public class NemesisAttack : MonoBehaviour {
 	public int Dist;
 	
 	public virtual void  Start (){
-		Prefences OtherScript = ((Prefences)(((Component)((Component)((Component)this).transform.Find("/Prefences1")).GetComponent("Prefences")))  );
+		Prefences OtherScript = (Prefences)transform.Find("/Prefences1").GetComponent("Prefences");
 		// Level 1 extends the chase radius from 30 to 80.
 		if (OtherScript.Level == 1) {
 			Dist = 50;
@@ -39,29 +39,29 @@ public class NemesisAttack : MonoBehaviour {
 		}
 		N = 2;
 		Shagi.active = false;
-		((Component)Fight).active = false;
+		Fight.active = false;
 		rotate = UnityEngine.Random.Range(0, 360);
-		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.localEulerAngles.x, (float)rotate, (float)0));
+		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, rotate, 0);
 		Targets = UnityEngine.GameObject.FindGameObjectsWithTag("Player");
-		N = ((System.Array)(Targets)).Length;
+		N = Targets.Length;
 		// Throws if no object is tagged "Player" when the enemy starts.
 		Target = Targets[0].transform;
-		((Component)this).animation["MoveN"].speed = 0.6f;
+		animation["MoveN"].speed = 0.6f;
 		Damage = UnityEngine.Random.Range(Damage - 2, Damage + 2);
 	}
 	
 	public virtual GameObject  Update (){
 		Targets = UnityEngine.GameObject.FindGameObjectsWithTag("Player");
 		// Targets are rebuilt each frame from Player, Civil and Bot tags.
-		Targets = ((GameObject[])(Boo.Lang.Runtime.RuntimeServices.AddArrays(typeof(GameObject), Targets, (System.Array)(UnityEngine.GameObject.FindGameObjectsWithTag("Civil")))));
-		Targets = ((GameObject[])(Boo.Lang.Runtime.RuntimeServices.AddArrays(typeof(GameObject), Targets, (System.Array)(UnityEngine.GameObject.FindGameObjectsWithTag("Bot")))));
-		N = ((System.Array)(Targets)).Length;
+		Targets = (GameObject[])Boo.Lang.Runtime.RuntimeServices.AddArrays(typeof(GameObject), Targets, UnityEngine.GameObject.FindGameObjectsWithTag("Civil"));
+		Targets = (GameObject[])Boo.Lang.Runtime.RuntimeServices.AddArrays(typeof(GameObject), Targets, UnityEngine.GameObject.FindGameObjectsWithTag("Bot"));
+		N = Targets.Length;
 		;
 		i = 0;
 		while (i < N) {
 			// On a destroyed entry the array is shifted and the frame ends early, skipping
 			// movement for this frame.
-			if (!(UnityEngine.Object)(Targets[i])) {
+			if (!Targets[i]) {
 				i2 = i;
 				for (
 				; i2 < N - 1; i2++) {
@@ -73,18 +73,18 @@ public class NemesisAttack : MonoBehaviour {
 			i++;
 		}
 		if (N < 2) {
-			((Component)Fight).active = false;
+			Fight.active = false;
 		}
 		i = 0;
 		for (
 		; i < N; i++) {
-			if (((UnityEngine.Object)(Targets[i]))) {
+			if (Targets[i]) {
 				// Distance is truncated to whole units before and after the square root, e.g. dx
 				// 3.9, dz 4.9 gives sqrt(9+16)=5.
-				DistanceX = (int)(((Component)this).transform.position.x - Targets[i].transform.position.x);
-				DistanceZ = (int)(((Component)this).transform.position.z - Targets[i].transform.position.z);
+				DistanceX = (int)(transform.position.x - Targets[i].transform.position.x);
+				DistanceZ = (int)(transform.position.z - Targets[i].transform.position.z);
 				DistanceR = DistanceX * DistanceX + DistanceZ * DistanceZ;
-				DistanceR = (int)(UnityEngine.Mathf.Sqrt(DistanceR));
+				DistanceR = (int)UnityEngine.Mathf.Sqrt(DistanceR);
 				Distance[i] = DistanceR;
 			}
 			;
@@ -98,7 +98,7 @@ public class NemesisAttack : MonoBehaviour {
 				i2 = 0;
 				for (
 				; i2 < N; i2++) {
-					if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Distance[i2], Distance[i])) && ((UnityEngine.Object)(Targets[i]))) {
+					if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Distance[i2], Distance[i])) && Targets[i]) {
 						i3 = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Distance[i2]);
 						Distance[i2] = Distance[i];
 						Distance[i] = i3;
@@ -118,26 +118,25 @@ public class NemesisAttack : MonoBehaviour {
 		// Chases between 2 and 29+Dist units; at 1 or below it attacks instead.
 		if (DistanceR < 30 + Dist && DistanceR > 1) {
 			Shagi.active = true;
-			((Component)Fight).active = false;
-			((Component)this).transform.LookAt(Target);
-			((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection((new Vector3((float)0, (float)(- 1), (float)4)));
-			((Component)this).animation.Play("MoveN");
+			Fight.active = false;
+			transform.LookAt(Target);
+			rigidbody.velocity = transform.TransformDirection(new Vector3(0, -1, 4));
+			animation.Play("MoveN");
 			if (!(UnityEngine.Time.time <= ShagTime + 0.2f)) {
-				Transform Trail = null;
-				Trail = (Transform)(UnityEngine.Object.Instantiate(Trails, ZoneofAttack.position, ZoneofAttack.rotation));
+				UnityEngine.Object.Instantiate(Trails, ZoneofAttack.position, ZoneofAttack.rotation);
 				ShagTime = UnityEngine.Time.time;
 			}
 		} else {
 			if (DistanceR > 29 + Dist) {
 				Shagi.active = false;
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection((new Vector3((float)0, (float)(- 1), (float)0)));
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0, -1, 0));
 			}
 			if (DistanceR < 2) {
-				((Component)Fight).active = true;
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection((new Vector3((float)0, (float)(- 1), (float)0)));
-				((Component)this).transform.LookAt(Target);
-				((Component)this).animation.Play("FightN");
-				PlayerHealth Health = ((PlayerHealth)(((Component)((Component)Target).GetComponent("PlayerHealth")))  );
+				Fight.active = true;
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0, -1, 0));
+				transform.LookAt(Target);
+				animation.Play("FightN");
+				PlayerHealth Health = (PlayerHealth)Target.GetComponent("PlayerHealth");
 				// Hits at most once per second; Damage was randomised at start to 8..11 from the
 				// default 10.
 				if (!(UnityEngine.Time.time <= LastTime + 1)) {

@@ -13,7 +13,7 @@ public class Page : MonoBehaviour {
 	
 	public virtual void  Start (){
 		other1 = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera");
-		MeshRender = ((MeshRenderer)(((Component)this).GetComponent(typeof(MeshRenderer))));
+		MeshRender = (MeshRenderer)GetComponent(typeof(MeshRenderer));
 	}
 	
 	public virtual void  Update (){
@@ -21,20 +21,20 @@ public class Page : MonoBehaviour {
 		if (rotate == 360) {
 			rotate = 0;
 		}
-		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.localEulerAngles.x, (float)rotate, (float)0));
+		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, rotate, 0);
 		rotate += 3;
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider  other  ){
 		// Only the gunners count, and only once: the page is not removed until one second later.
-		if (Full == 0 && (((Component)other).transform.name == "Gunner 1" || ((Component)other).transform.name == "Gunner 2")) {
-			AllPages Now = ((AllPages)(((Component)((Component)other1.transform).GetComponent("AllPages")))  );
+		if (Full == 0 && (other.transform.name == "Gunner 1" || other.transform.name == "Gunner 2")) {
+			AllPages Now = (AllPages)other1.transform.GetComponent("AllPages");
 			Now.PageCollectide = Now.PageCollectide + 1;
 			a = Now.PageCollectide;
 			MeshRender.enabled = false;
 			LastTime2 = UnityEngine.Time.time;
 			Full = 1;
-			((Component)this).audio.Play();
+			audio.Play();
 		}
 	}
 	
@@ -44,7 +44,7 @@ public class Page : MonoBehaviour {
 			UnityEngine.GUI.TextField(new Rect(10, 347, 200, 22), (("Found page, collected " + a) + "/9"));
 		}
 		if (Full == 1 && !(UnityEngine.Time.time <= LastTime2 + 1)) {
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			Destroy(gameObject);
 		}
 	}
 	

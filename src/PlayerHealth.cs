@@ -8,7 +8,7 @@ public class PlayerHealth : MonoBehaviour {
 	public GameObject Replacement;
 	
 	public virtual void  Start (){
-		if (((Component)this).transform.name == "Zombi") {
+		if (transform.name == "Zombi") {
 			Health = 65;
 		}
 	}
@@ -17,17 +17,16 @@ public class PlayerHealth : MonoBehaviour {
 		if (Health < 1) {
 			// Killing the object named "Radio" sets the victory flag on the main camera's
 			// AllPages.
-			if (((Component)this).transform.name == "Radio") {
+			if (transform.name == "Radio") {
 				GameObject AllPages2 = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera");
-				AllPages Script = ((AllPages)(((Component)AllPages2.GetComponent("AllPages"))));
+				AllPages Script = (AllPages)AllPages2.GetComponent("AllPages");
 				Script.Victory = 1;
 			}
 			// An optional corpse or wreck is spawned in place before destruction.
-			if (((UnityEngine.Object)(Replacement))) {
-				GameObject Replacement1 = null;
-				Replacement1 = (GameObject)(UnityEngine.Object.Instantiate(Replacement, ((Component)this).transform.position, ((Component)this).transform.rotation));
+			if (Replacement) {
+				Instantiate(Replacement, transform.position, transform.rotation);
 			}
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			Destroy(gameObject);
 		}
 	}
 	

@@ -11,14 +11,13 @@ public class RPG : MonoBehaviour {
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider  collision  ){
-		if (((Component)collision).transform.name == "Zombi") {
-			Transform Zombi = null;
-			Zombi = (Transform)(UnityEngine.Object.Instantiate(ReplaceUnit, ((Component)collision).transform.position, ((Component)collision).transform.rotation));
-			UnityEngine.Object.Destroy(((Component)collision).gameObject);
+		if (collision.transform.name == "Zombi") {
+			Instantiate(ReplaceUnit, collision.transform.position, collision.transform.rotation);
+			Destroy(collision.gameObject);
 		}
 		// Damage is applied on every trigger entry, so repeated contacts stack.
-		if (((Component)collision).transform.name == "Nemesis") {
-			PlayerHealth Zombi1 = ((PlayerHealth)(((Component)((Component)((Component)collision).transform).GetComponent("PlayerHealth")))  );
+		if (collision.transform.name == "Nemesis") {
+			PlayerHealth Zombi1 = (PlayerHealth)collision.transform.GetComponent("PlayerHealth");
 			Zombi1.Health = Zombi1.Health - Damage;
 		}
 	}

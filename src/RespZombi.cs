@@ -19,15 +19,15 @@ public class RespZombi : MonoBehaviour {
 	
 	public virtual void  Update (){
 		if (!(UnityEngine.Time.time <= Lasttime + 5)) {
-			object Clone1 = (GameObject)(UnityEngine.Object.Instantiate(ReplaceZombi, ((Component)this).transform.position, ((Component)this).transform.rotation));
+			Instantiate(ReplaceZombi, transform.position, transform.rotation);
 			Lasttime = UnityEngine.Time.time;
 		}
 		if (!(UnityEngine.Time.time <= LasttimeN + 95)) {
-			object Clone2 = (GameObject)(UnityEngine.Object.Instantiate(ReplaceNemesis, ((Component)this).transform.position, ((Component)this).transform.rotation));
+			Instantiate(ReplaceNemesis, transform.position, transform.rotation);
 			LasttimeN = UnityEngine.Time.time;
 			// Corpses tagged "ZombiDead" are cleared on the nemesis cycle to cap their number.
 			ZombiesDead1 = UnityEngine.GameObject.FindGameObjectsWithTag("ZombiDead");
-			N = ((System.Array)(ZombiesDead1)).Length;
+			N = ZombiesDead1.Length;
 			int i = 0;
 			for (
 			; i < N; i++) {

@@ -16,46 +16,46 @@ public class SpawnZone : MonoBehaviour {
 	
 	public virtual void  Start (){
 		rotate = UnityEngine.Random.Range(0, 360);
-		((Component)this).transform.localEulerAngles = (new Vector3(((Component)this).transform.localEulerAngles.x, (float)rotate, (float)0));
+		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, rotate, 0);
 	}
 	
 	public virtual void  Update (){
 		// Follows the clone so the trigger moves with the enemy; the zone dies with it.
 		if (Create == 3) {
-			PlayerHealth AllPages1 = ((PlayerHealth)(((Component)((Component)Clone).GetComponent("PlayerHealth")))  );
-			((Component)this).transform.position = Clone.position;
+			PlayerHealth AllPages1 = (PlayerHealth)Clone.GetComponent("PlayerHealth");
+			transform.position = Clone.position;
 			if (AllPages1.Health < 1) {
-				UnityEngine.Object.Destroy(((Component)this).gameObject);
+				Destroy(gameObject);
 			}
 		}
 		if (Create == 1) {
 			// Runs on the frame after the trigger so a spawn request is handled once.
-			Clone = (Transform)(UnityEngine.Object.Instantiate(Enemy, ((Component)this).transform.position, ((Component)this).transform.rotation));
+			Clone = (Transform)Instantiate(Enemy, transform.position, transform.rotation);
 			Create = 3;
 		}
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider  other  ){
-		if (((Component)((Component)other).transform).tag == "Player" && Create == 0) {
+		if (other.transform.tag == "Player" && Create == 0) {
 			Create = 1;
 		}
-		if (((Component)((Component)other).transform).tag == "Player" && Create == 3) {
-			((Component)Clone).active = true;
-			((Component)Clone.Find(Child1)).active = true;
-			((Component)Clone.Find(Child2)).active = true;
+		if (other.transform.tag == "Player" && Create == 3) {
+			Clone.active = true;
+			Clone.Find(Child1).active = true;
+			Clone.Find(Child2).active = true;
 		}
 	}
 	
 	public virtual void  OnTriggerExit ( Collider  other  ){
 		// Cancels a spawn requested but not yet carried out.
-		if (((Component)((Component)other).transform).tag == "Player" && Create == 1) {
+		if (other.transform.tag == "Player" && Create == 1) {
 			Create = 0;
 		}
 		// Child1 and Child2 must name children of the enemy, or Find returns null and this throws.
-		if (((Component)((Component)other).transform).tag == "Player" && Create == 3) {
-			((Component)Clone).active = false;
-			((Component)Clone.Find(Child1)).active = false;
-			((Component)Clone.Find(Child2)).active = false;
+		if (other.transform.tag == "Player" && Create == 3) {
+			Clone.active = false;
+			Clone.Find(Child1).active = false;
+			Clone.Find(Child2).active = false;
 		}
 	}
 	

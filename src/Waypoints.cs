@@ -31,20 +31,20 @@ public class Waypoints : MonoBehaviour
 
 	public void Start()
 	{
-		((Component)this).animation["Run"].speed = 1.4f;
-		((Component)this).animation["RunDr"].speed = 1.4f;
+		animation["Run"].speed = 1.4f;
+		animation["RunDr"].speed = 1.4f;
 		SoundShag.active = false;
 	}
 
 	public void Update()
 	{
-		FriendWeapon friendWeapon = (FriendWeapon)((Component)this).gameObject.GetComponent("FriendWeapon");
-		FriendAttack friendAttack = (FriendAttack)((Component)this).gameObject.GetComponent("FriendAttack");
+		FriendWeapon friendWeapon = (FriendWeapon)gameObject.GetComponent("FriendWeapon");
+		FriendAttack friendAttack = (FriendAttack)gameObject.GetComponent("FriendAttack");
 		// When a target is close, horizontal motion stops and only the downward push of -1 stays,
 		// which keeps the body grounded.
 		if (friendAttack.DistanceR < 18)
 		{
-			((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 0f));
+			rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 0f));
 			if (friendWeapon.Weapon == 1 && Create == 0)
 			{
 				Create = 1;
@@ -59,20 +59,20 @@ public class Waypoints : MonoBehaviour
 		{
 			return;
 		}
-		DistanceX = (int)(((Component)this).transform.position.x - Waypoint.transform.position.x);
-		DistanceZ = (int)(((Component)this).transform.position.z - Waypoint.transform.position.z);
+		DistanceX = (int)(transform.position.x - Waypoint.transform.position.x);
+		DistanceZ = (int)(transform.position.z - Waypoint.transform.position.z);
 		// DistanceR is the squared distance from truncated integer offsets, so anything under 1
 		// unit per axis reads as 0.
 		DistanceR = DistanceX * DistanceX + DistanceZ * DistanceZ;
 		// Value 5 marks the idle as already playing, so Play runs once rather than every frame.
 		if (Create == 1)
 		{
-			((Component)this).animation.Play("Idle");
+			animation.Play("Idle");
 			Create = 5;
 		}
 		if (Create == 2)
 		{
-			((Component)this).animation.Play("IdleDr");
+			animation.Play("IdleDr");
 			Create = 5;
 		}
 		if (friendAttack.DistanceR <= 17f)
@@ -90,28 +90,27 @@ public class Waypoints : MonoBehaviour
 			{
 				Create = 2;
 			}
-			((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 0f));
+			rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 0f));
 			return;
 		}
 		SoundShag.active = true;
 		// Drops a trace object at most every 0.2 seconds while moving.
 		if (!(Time.time <= Lasttime + 0.2f))
 		{
-			GameObject trace = null;
-			trace = (GameObject)Object.Instantiate((UnityEngine.Object)Tracing, Tracingresp.position, Tracingresp.rotation);
+			Instantiate(Tracing, Tracingresp.position, Tracingresp.rotation);
 			Lasttime = Time.time;
 		}
 		if (friendWeapon.Weapon == 1)
 		{
 			if (Input.GetKey(KeyCode.LeftShift))
 			{
-				((Component)this).animation.Play("Run");
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 10f));
+				animation.Play("Run");
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 10f));
 			}
 			else
 			{
-				((Component)this).animation.Play("MoveF");
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 5f));
+				animation.Play("MoveF");
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 5f));
 			}
 			// Moving resets Create so the idle animation plays again on the next stop.
 			Create = 0;
@@ -120,16 +119,16 @@ public class Waypoints : MonoBehaviour
 		{
 			if (Input.GetKey(KeyCode.LeftShift))
 			{
-				((Component)this).animation.Play("RunDr");
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 10f));
+				animation.Play("RunDr");
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 10f));
 			}
 			else
 			{
-				((Component)this).animation.Play("MoveFDr");
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 5f));
+				animation.Play("MoveFDr");
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 5f));
 			}
 			Create = 0;
 		}
-		((Component)this).transform.LookAt(Waypoint.transform);
+		transform.LookAt(Waypoint.transform);
 	}
 }

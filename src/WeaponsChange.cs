@@ -40,12 +40,12 @@ public class WeaponsChange : MonoBehaviour
 
 	public void Start()
 	{
-		if (((UnityEngine.Object)Player).name == "Gunner 1")
+		if (Player.name == "Gunner 1")
 		{
 			Gui = 10;
 			Player123 = "Player 1";
 		}
-		if (((UnityEngine.Object)Player).name == "Gunner 2")
+		if (Player.name == "Gunner 2")
 		{
 			Gui = 180;
 			Player123 = "Player 2";
@@ -71,26 +71,25 @@ public class WeaponsChange : MonoBehaviour
 		PlayerHealth playerHealth = (PlayerHealth)Player.GetComponent("PlayerHealth");
 		MovePlayer movePlayer = (MovePlayer)Player.GetComponent("MovePlayer");
 		Fire fire = (Fire)Player.GetComponent("Fire");
-		Fire fire2 = (Fire)Player.GetComponent("Fire");
 		GUI.skin.font = myFont;
 		GUI.DrawTexture(new Rect(10f, Gui, 200f, 75f), PlayerIcon);
 		if (fire.Weapon == 1)
 		{
 			GUI.DrawTexture(new Rect(10f, Gui + 85, 200f, 75f), AK74);
-			Bullets = RuntimeServices.op_Addition(string.Empty, fire2.Bullet762);
+			Bullets = RuntimeServices.op_Addition(string.Empty, fire.Bullet762);
 		}
 		if (fire.Weapon == 2)
 		{
 			GUI.DrawTexture(new Rect(10f, Gui + 85, 200f, 75f), Vinchester);
-			Bullets = RuntimeServices.op_Addition(string.Empty, fire2.Bullet12);
+			Bullets = RuntimeServices.op_Addition(string.Empty, fire.Bullet12);
 		}
 		if (fire.Weapon == 3)
 		{
 			GUI.DrawTexture(new Rect(10f, Gui + 85, 200f, 75f), RPG7);
-			Bullets = RuntimeServices.op_Addition(string.Empty, fire2.Grenade7);
+			Bullets = RuntimeServices.op_Addition(string.Empty, fire.Grenade7);
 		}
 		// Stamina bar width shrinks by 5 per Fatigue point; it is 35 at 0 and 0 at 7.
-		GUI.DrawTexture(new Rect(165f, (float)Gui + 50.5f, 35 - movePlayer.Fatigue * 5, 9f), Ust);
+		GUI.DrawTexture(new Rect(165f, Gui + 50.5f, 35 - movePlayer.Fatigue * 5, 9f), Ust);
 		// Health bands: above 65 is ok, 26-65 is norm, and below 26 is damaged, so every integer
 		// value falls in exactly one band.
 		if (playerHealth.Health > 65)

@@ -62,7 +62,7 @@ public class ZombiAttack : MonoBehaviour
 	public void Start()
 	{
 		// Level 1 widens the detection range from 25 to 75.
-		Prefences prefences = (Prefences)((Component)((Component)this).transform.Find("/Prefences1")).GetComponent("Prefences");
+		Prefences prefences = (Prefences)transform.Find("/Prefences1").GetComponent("Prefences");
 		if (prefences.Level == 1)
 		{
 			Dist = 50;
@@ -72,14 +72,14 @@ public class ZombiAttack : MonoBehaviour
 			Dist = 0;
 		}
 		Shagi.active = false;
-		((Component)Fight).active = false;
+		Fight.active = false;
 		rotate = UnityEngine.Random.Range(0, 360);
-		((Component)this).transform.localEulerAngles = new Vector3(((Component)this).transform.localEulerAngles.x, rotate, 0f);
+		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, rotate, 0f);
 		Targets = GameObject.FindGameObjectsWithTag("Player");
 		Target = Targets[0].transform;
 		SpeedAnim = UnityEngine.Random.Range(2.8f, 3.2f);
-		((Component)this).animation["Move"].speed = SpeedAnim;
-		((Component)this).animation["IdleZ"].speed = 0.3f;
+		animation["Move"].speed = SpeedAnim;
+		animation["IdleZ"].speed = 0.3f;
 		// Random.Range on ints excludes the upper bound, so with the default of 10, damage is 8 to
 		// 11.
 		Damage = UnityEngine.Random.Range(Damage - 2, Damage + 2);
@@ -100,7 +100,7 @@ public class ZombiAttack : MonoBehaviour
 		}
 		if (N < 2)
 		{
-			((Component)Fight).active = false;
+			Fight.active = false;
 		}
 		i = 0;
 		// If a target was destroyed, the later entries shift down and this frame ends early.
@@ -121,10 +121,10 @@ public class ZombiAttack : MonoBehaviour
 		i = 0;
 		while (i < N)
 		{
-			if ((bool)Targets[i])
+			if (Targets[i])
 			{
-				DistanceX = (int)(((Component)this).transform.position.x - Targets[i].transform.position.x);
-				DistanceZ = (int)(((Component)this).transform.position.z - Targets[i].transform.position.z);
+				DistanceX = (int)(transform.position.x - Targets[i].transform.position.x);
+				DistanceZ = (int)(transform.position.z - Targets[i].transform.position.z);
 				DistanceR = DistanceX * DistanceX + DistanceZ * DistanceZ;
 				DistanceR = (int)Mathf.Sqrt(DistanceR);
 				Distance[i] = DistanceR;
@@ -141,7 +141,7 @@ public class ZombiAttack : MonoBehaviour
 				i2 = 0;
 				while (i2 < N)
 				{
-					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Distance[i2], Distance[i])) && (bool)Targets[i])
+					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Distance[i2], Distance[i])) && Targets[i])
 					{
 						i3 = RuntimeServices.UnboxInt32(Distance[i2]);
 						Distance[i2] = Distance[i];
@@ -167,14 +167,13 @@ public class ZombiAttack : MonoBehaviour
 		if (DistanceR < 25 + Dist && DistanceR > 1)
 		{
 			Shagi.active = true;
-			((Component)Fight).active = false;
-			((Component)this).transform.LookAt(Target);
-			((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 4.2f));
-			((Component)this).animation.Play("Move");
+			Fight.active = false;
+			transform.LookAt(Target);
+			rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 4.2f));
+			animation.Play("Move");
 			if (!(Time.time <= ShagTime + 0.2f))
 			{
-				Transform trail = null;
-				trail = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)Trails, ZoneofAttack.position, ZoneofAttack.rotation);
+				UnityEngine.Object.Instantiate(Trails, ZoneofAttack.position, ZoneofAttack.rotation);
 				ShagTime = Time.time;
 			}
 		}
@@ -183,16 +182,16 @@ public class ZombiAttack : MonoBehaviour
 			if (DistanceR > 24 + Dist)
 			{
 				Shagi.active = false;
-				((Component)this).animation.Play("IdleZ");
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 0f));
+				animation.Play("IdleZ");
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 0f));
 			}
 			if (DistanceR < 2 && N > 1)
 			{
-				((Component)Fight).active = true;
-				((Component)this).rigidbody.velocity = ((Component)this).transform.TransformDirection(new Vector3(0f, -1f, 0f));
-				((Component)this).transform.LookAt(Target);
-				((Component)this).animation.Play("FightZ");
-				PlayerHealth playerHealth = (PlayerHealth)((Component)Target).GetComponent("PlayerHealth");
+				Fight.active = true;
+				rigidbody.velocity = transform.TransformDirection(new Vector3(0f, -1f, 0f));
+				transform.LookAt(Target);
+				animation.Play("FightZ");
+				PlayerHealth playerHealth = (PlayerHealth)Target.GetComponent("PlayerHealth");
 				// Damage is applied at most once per second.
 				if (!(Time.time <= LastTime + 1f))
 				{

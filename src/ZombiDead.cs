@@ -21,10 +21,10 @@ public class ZombiDead : MonoBehaviour
 
 	public void Update()
 	{
-		if (!(Time.time <= Lasttime + (float)time))
+		if (!(Time.time <= Lasttime + time))
 		{
-			object replacement = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)ReplaceZombi, ((Component)this).transform.position, ((Component)this).transform.rotation);
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+			Instantiate(ReplaceZombi, transform.position, transform.rotation);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -87,15 +87,6 @@ namespace UnityEngine
             get { return GetComponent<AudioSource>(); }
         }
 
-        /// <summary>
-        /// MovePlayer casts its game object to Component to reach its components: the object's
-        /// transform stands for it.
-        /// </summary>
-        public static explicit operator Component(GameObject gameObject)
-        {
-            return gameObject.transform;
-        }
-
         internal Component Attach(Component C)
         {
             C.Owner = this;
