@@ -72,11 +72,11 @@ public class MovePlayer : MonoBehaviour {
 	
 	public virtual void  Move (){
 		// Weapon 3 is the heavy weapon: it forbids running and drains stamina on any movement.
-		Fire other = (Fire)gameObject.GetComponent("Fire");
-		if (Run == 1 && other.Weapon == 3) {
+		Fire Gun = (Fire)gameObject.GetComponent("Fire");
+		if (Run == 1 && Gun.Weapon == 3) {
 			Run = 0;
 		}
-		if (Forward == 0 && Back == 0 && other.Weapon == 3) {
+		if (Forward == 0 && Back == 0 && Gun.Weapon == 3) {
 			animation.Play("IdleRpg");
 		}
 		// && binds tighter than ||, so each side pairs a key with its own gunner.
@@ -90,13 +90,13 @@ public class MovePlayer : MonoBehaviour {
 			Run = 0;
 			Forward = 0;
 			if (Back == 0) {
-				if (other.Weapon == 1) {
+				if (Gun.Weapon == 1) {
 					animation.Play("Idle");
 				}
-				if (other.Weapon == 2) {
+				if (Gun.Weapon == 2) {
 					animation.Play("IdleDr");
 				}
-				if (other.Weapon == 3) {
+				if (Gun.Weapon == 3) {
 					animation.Play("IdleRpg");
 				}
 			}
@@ -104,13 +104,13 @@ public class MovePlayer : MonoBehaviour {
 		if (Input.GetKeyUp(KeyCode.S) && transform.name == "Gunner 1" || Input.GetKeyUp(KeyCode.DownArrow) && transform.name == "Gunner 2") {
 			Back = 0;
 			if (Forward == 0) {
-				if (other.Weapon == 1) {
+				if (Gun.Weapon == 1) {
 					animation.Play("Idle");
 				}
-				if (other.Weapon == 2) {
+				if (Gun.Weapon == 2) {
 					animation.Play("IdleDr");
 				}
-				if (other.Weapon == 3) {
+				if (Gun.Weapon == 3) {
 					animation.Play("IdleRpg");
 				}
 			}
@@ -119,25 +119,25 @@ public class MovePlayer : MonoBehaviour {
 		// unless running.
 		if (Forward == 1 && Back == 0 && Run == 0) {
 			Speed = 5;
-			if (other.Weapon == 1) {
+			if (Gun.Weapon == 1) {
 				animation.Play("MoveF");
 			}
-			if (other.Weapon == 2) {
+			if (Gun.Weapon == 2) {
 				animation.Play("MoveFDr");
 			}
-			if (other.Weapon == 3) {
+			if (Gun.Weapon == 3) {
 				animation.Play("MoveFRpg");
 			}
 		}
 		if (Forward == 0 && Back == 1 && Run == 0) {
 			Speed = - 6;
-			if (other.Weapon == 1) {
+			if (Gun.Weapon == 1) {
 				animation.Play("MoveB");
 			}
-			if (other.Weapon == 2) {
+			if (Gun.Weapon == 2) {
 				animation.Play("MoveBDr");
 			}
-			if (other.Weapon == 3) {
+			if (Gun.Weapon == 3) {
 				animation.Play("MoveBRpg");
 			}
 		}
@@ -146,7 +146,7 @@ public class MovePlayer : MonoBehaviour {
 			Speed = 0;
 		}
 		if (Forward == 1 && Input.GetKeyDown(KeyCode.LeftShift) && transform.name == "Gunner 1" || Forward == 1 && Input.GetKeyDown(KeyCode.Keypad0) && transform.name == "Gunner 2") {
-			if (other.Weapon != 3) {
+			if (Gun.Weapon != 3) {
 				Run = 1;
 			}
 		}
@@ -155,7 +155,7 @@ public class MovePlayer : MonoBehaviour {
 		if (Input.GetKeyUp(KeyCode.LeftShift) && transform.name == "Gunner 1" || Input.GetKeyUp(KeyCode.Keypad0) && transform.name == "Gunner 2" || !(Fatigue >= 0)) {
 			Run = 0;
 		}
-		if (other.Weapon == 3) {
+		if (Gun.Weapon == 3) {
 			if (Forward == 1 || Back == 1) {
 				if (!(UnityEngine.Time.time <= LastTime + 0.1f)) {
 					Fatigue -= 0.05f;
@@ -164,16 +164,16 @@ public class MovePlayer : MonoBehaviour {
 			}
 		}
 		// Running drains 0.1 per 0.1 s: from 7 to below 0 in roughly 7 seconds.
-		if (Run == 1 && other.Weapon != 3) {
+		if (Run == 1 && Gun.Weapon != 3) {
 			if (!(UnityEngine.Time.time <= LastTime + 0.1f)) {
 				Fatigue -= 0.1f;
 				LastTime = UnityEngine.Time.time;
 			}
 			Speed = 10;
-			if (other.Weapon == 1) {
+			if (Gun.Weapon == 1) {
 				animation.Play("Run");
 			}
-			if (other.Weapon == 2) {
+			if (Gun.Weapon == 2) {
 				animation.Play("RunDr");
 			}
 		}

@@ -28,9 +28,9 @@ public class Page : MonoBehaviour {
 	public virtual void  OnTriggerEnter ( Collider  other  ){
 		// Only the gunners count, and only once: the page is not removed until one second later.
 		if (Full == 0 && (other.transform.name == "Gunner 1" || other.transform.name == "Gunner 2")) {
-			AllPages Now = (AllPages)other1.transform.GetComponent("AllPages");
-			Now.PageCollectide = Now.PageCollectide + 1;
-			a = Now.PageCollectide;
+			AllPages Pages = (AllPages)other1.transform.GetComponent("AllPages");
+			Pages.PageCollectide = Pages.PageCollectide + 1;
+			a = Pages.PageCollectide;
 			MeshRender.enabled = false;
 			LastTime2 = UnityEngine.Time.time;
 			Full = 1;

@@ -18,8 +18,8 @@ public class PlayerHealth : MonoBehaviour {
 			// Killing the object named "Radio" sets the victory flag on the main camera's
 			// AllPages.
 			if (transform.name == "Radio") {
-				GameObject AllPages2 = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera");
-				AllPages Script = (AllPages)AllPages2.GetComponent("AllPages");
+				GameObject MainCamera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera");
+				AllPages Script = (AllPages)MainCamera.GetComponent("AllPages");
 				Script.Victory = 1;
 			}
 			// An optional corpse or wreck is spawned in place before destruction.

@@ -17,8 +17,8 @@ public class RPG : MonoBehaviour {
 		}
 		// Damage is applied on every trigger entry, so repeated contacts stack.
 		if (collision.transform.name == "Nemesis") {
-			PlayerHealth Zombi1 = (PlayerHealth)collision.transform.GetComponent("PlayerHealth");
-			Zombi1.Health = Zombi1.Health - Damage;
+			PlayerHealth NemesisHealth = (PlayerHealth)collision.transform.GetComponent("PlayerHealth");
+			NemesisHealth.Health = NemesisHealth.Health - Damage;
 		}
 	}
 	

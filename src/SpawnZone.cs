@@ -22,9 +22,9 @@ public class SpawnZone : MonoBehaviour {
 	public virtual void  Update (){
 		// Follows the clone so the trigger moves with the enemy; the zone dies with it.
 		if (Create == 3) {
-			PlayerHealth AllPages1 = (PlayerHealth)Clone.GetComponent("PlayerHealth");
+			PlayerHealth CloneHealth = (PlayerHealth)Clone.GetComponent("PlayerHealth");
 			transform.position = Clone.position;
-			if (AllPages1.Health < 1) {
+			if (CloneHealth.Health < 1) {
 				Destroy(gameObject);
 			}
 		}
