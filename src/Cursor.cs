@@ -14,10 +14,10 @@ public class Cursor : MonoBehaviour
 
     public void OnGUI()
     {
-        Vector2 V = Event.current.mousePosition;
+        Vector2 Pointer = Event.current.mousePosition;
         // Depth 0 keeps the cursor above GUI drawn at higher depth values.
         GUI.depth = 0;
-        GUI.Label(new Rect(V.x, V.y, this.mouseTexture.width, this.mouseTexture.height), this.mouseTexture);
+        GUI.Label(new Rect(Pointer.x, Pointer.y, this.mouseTexture.width, this.mouseTexture.height), this.mouseTexture);
     }
 
     public Texture2D mouseTexture;

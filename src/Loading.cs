@@ -10,16 +10,16 @@ public class Loading : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        Prefences A = (Prefences)this.transform.Find("/Prefences1").GetComponent("Prefences");
-        if (A.Level == 1)
+        Prefences Prefs = (Prefences)this.transform.Find("/Prefences1").GetComponent("Prefences");
+        if (Prefs.Level == 1)
         {
             Application.LoadLevel("LDefenseaPoint");
         }
-        if (A.Level == 2)
+        if (Prefs.Level == 2)
         {
             Application.LoadLevel("LSaveCivil");
         }
-        if (A.Level == 3)
+        if (Prefs.Level == 3)
         {
             Application.LoadLevel("LCity");
         }

@@ -30,9 +30,9 @@ public class NemesisAttack : MonoBehaviour {
 	public int Dist;
 	
 	public virtual void  Start (){
-		Prefences OtherScript = (Prefences)transform.Find("/Prefences1").GetComponent("Prefences");
+		Prefences Prefs = (Prefences)transform.Find("/Prefences1").GetComponent("Prefences");
 		// Level 1 extends the chase radius from 30 to 80.
-		if (OtherScript.Level == 1) {
+		if (Prefs.Level == 1) {
 			Dist = 50;
 		} else {
 			Dist = 0;

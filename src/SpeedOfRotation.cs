@@ -21,7 +21,7 @@ public class SpeedOfRotation : MonoBehaviour
 
     public void Update()
     {
-        Prefences A = (Prefences)this.transform.Find("/Prefences1").GetComponent("Prefences");
+        Prefences Prefs = (Prefences)this.transform.Find("/Prefences1").GetComponent("Prefences");
         if (this.SpeedRotate < 1)
         {
             this.SpeedRotate = 1;
@@ -31,7 +31,7 @@ public class SpeedOfRotation : MonoBehaviour
             this.SpeedRotate = 9;
         }
         // Copied to Prefences after clamping, so only 1 to 9 reaches it.
-        A.SpeedOfRotation1 = this.SpeedRotate;
+        Prefs.SpeedOfRotation1 = this.SpeedRotate;
         PlayerPrefs.SetInt("SpeedOfRotation", this.SpeedRotate);
         // Chisla must hold 10 objects; only the one named "Ch" plus the speed, e.g. "Ch5", stays
         // visible.

@@ -18,8 +18,8 @@ public class SpeedofRot : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.Mouse0))
             {
-                SpeedOfRotation A = (SpeedOfRotation)this.B1.GetComponent("SpeedOfRotation");
-                A.SpeedRotate = A.SpeedRotate + this.N;
+                SpeedOfRotation Speed = (SpeedOfRotation)this.B1.GetComponent("SpeedOfRotation");
+                Speed.SpeedRotate = Speed.SpeedRotate + this.N;
             }
         }
     }
