@@ -43,7 +43,7 @@ public class Click : MonoBehaviour
         if (this.Pokaz == 1)
         {
             // Starts a new load every frame until the first one finishes and clears Pokaz.
-            this.StartCoroutine_Auto(this.Draw());
+            this.StartCoroutine_Auto(this.LoadImages());
         }
     }
 
@@ -72,7 +72,7 @@ public class Click : MonoBehaviour
         }
     }
 
-    public IEnumerator Draw()
+    public IEnumerator LoadImages()
     {
         if (this.Pokaz == 1)
         {

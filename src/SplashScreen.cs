@@ -40,7 +40,7 @@ public class SplashScreen : MonoBehaviour
     public void OnGUI()
     {
         // A new load coroutine is started on every GUI event until one finishes.
-        this.StartCoroutine_Auto(this.OnGUI1());
+        this.StartCoroutine_Auto(this.LoadImages());
         Color Tint = GUI.color;
         Tint.a = this.Alpha;
         GUI.color = Tint;
@@ -122,7 +122,7 @@ public class SplashScreen : MonoBehaviour
         }
     }
 
-    public IEnumerator OnGUI1()
+    public IEnumerator LoadImages()
     {
         if (this.Pokaz == 1)
         {
