@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 8: the splash screen and the menu.
+/// The splash screen and the menu.
 /// </summary>
 public class MenuJobs
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 9 to 20: the three missions.
+/// The three missions.
 /// </summary>
 public class MissionJobs
 {
